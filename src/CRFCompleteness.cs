@@ -562,7 +562,7 @@ namespace CollecterIII
                 this.Cursor = Cursors.WaitCursor;
 
 				// Set the format of result to 3 decimal
-                Infragistics.Win.Appearance appearanceCat = new Appearance();
+                Infragistics.Win.Appearance appearanceCat = new Infragistics.Win.Appearance();
                 for (i = 2; i < ubounds; i++)
                 {
                     col = this.ultraGridCompletenessNE.DisplayLayout.Bands[0].Columns[i];

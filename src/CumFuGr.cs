@@ -231,7 +231,7 @@ namespace CollecterIII
 			int j;
 			double[] sum;
 			double dark=0.0;
-			SqlConnCollecter myConn;
+			System.Data.OleDb.OleDbConnection myConn;
 			
 			myConn = Globals.conn;
 			DataSet myFuels = null;

@@ -575,7 +575,7 @@ namespace CollecterIII
 			int year = (int)yearCombo.Value;
 			int no_cols = ultraGridEmLocations.DisplayLayout.Bands[0].Columns.Count;
 			//Set the appearence of columns:
-			Appearance cellAppearance = new Appearance();
+			Infragistics.Win.Appearance cellAppearance = new Infragistics.Win.Appearance();
 			cellAppearance.TextHAlignAsString = "Right";
 			for (int poll_col=3;poll_col<no_cols;poll_col++)
 			{

@@ -12,7 +12,6 @@ using System.Security.Permissions;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Excel;
-using Infragistics.Shared.Serialization;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid.ExcelExport;

@@ -17,7 +17,6 @@ using Infragistics.Excel;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Resources;
-using Infragistics.Shared;
 
 namespace CollecterIII
 {

@@ -207,6 +207,7 @@ namespace CollecterIII
 			this.ultraComboYear.Size = new System.Drawing.Size(100, 22);
 			this.ultraComboYear.TabIndex = 2;
 			this.ultraComboYear.Text = "ultraCombo1";
+			this.ultraComboYear.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.ultraComboYear_RowSelected);
 			this.ultraComboPollutants.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
 			Appearance27.BackColor = System.Drawing.SystemColors.Window;
 			Appearance27.BorderColor = System.Drawing.SystemColors.InactiveCaption;
@@ -268,6 +269,7 @@ namespace CollecterIII
 			this.ultraComboPollutants.Size = new System.Drawing.Size(100, 22);
 			this.ultraComboPollutants.TabIndex = 3;
 			this.ultraComboPollutants.Text = "ultraCombo1";
+			this.ultraComboPollutants.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.ultraComboPollutants_RowSelected);
 			this.GWP.Location = new System.Drawing.Point(123, 35);
 			this.GWP.Name = "GWP";
 			this.GWP.ReadOnly = true;

@@ -255,7 +255,7 @@ namespace CollecterIII {
 
 
             object JRO;
-            JRO = Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine"));
+            JRO = Activator.CreateInstance(Type.GetType("JRO.JetEngine"));
             object[] oParams;
             oParams = new object[] {cnString, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + compDB + ".bkp';Jet OLEDB:Engine Type=5"};                        
                         
@@ -263,7 +263,6 @@ namespace CollecterIII {
             {
                 System.IO.File.Delete(compDB + ".bkp");
                 JRO.GetType().InvokeMember("CompactDatabase", BindingFlags.InvokeMethod, null, JRO, oParams);
-                System.IO.File.Copy(compDB, compDB + ".bkp",true);
                 System.IO.File.Delete(compDB);
                 System.IO.File.Move(compDB + ".bkp", compDB);
             }            
@@ -275,7 +274,8 @@ namespace CollecterIII {
                     MessageBox.Show(ex.InnerException.Message, "Collecer B", MessageBoxButtons.OK);
                 return;
             }
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(JRO);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(JRO))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(JRO);
             JRO = null;                   
         }
        #endregion
