@@ -54,7 +54,7 @@ namespace CollecterIII.Tests
         /// <summary>Runs SQL on the test's database beside the program's own connection.</summary>
         public static void Exec(string sql, params object[] values)
         {
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + Database))
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + Database + ";Journal Mode=Default"))
             {
                 c.Open();
                 Command(c, sql, values).ExecuteNonQuery();
@@ -63,7 +63,7 @@ namespace CollecterIII.Tests
 
         public static object Scalar(string sql, params object[] values)
         {
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + Database))
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + Database + ";Journal Mode=Default"))
             {
                 c.Open();
                 return Command(c, sql, values).ExecuteScalar();
