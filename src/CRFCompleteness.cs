@@ -325,6 +325,7 @@ namespace CollecterIII
 				int col_year = (int) yearCombo.Value;
 
                 this.Cursor = Cursors.WaitCursor;
+				dsEmisNE.Tables[0].Clear();
 
 				// Pollutants List
                 numOfCol = dsEmis.Tables[0].Columns.Count;
@@ -431,6 +432,7 @@ namespace CollecterIII
 				int col_year = (int) yearCombo.Value;
 
                 this.Cursor = Cursors.WaitCursor;
+				dsEmisRE.Tables[0].Clear();
 
 				// Pollutants List
                 numOfCol = dsEmis.Tables[0].Columns.Count;
@@ -1045,6 +1047,8 @@ namespace CollecterIII
 		private void OnYearComboRowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
 		{
 			CalcEmis();
+			CalcNotEstimated();
+			CalcReportedElsewhere();
 		}
 
 		private void ultraGridCompleteness_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
