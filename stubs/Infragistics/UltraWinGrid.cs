@@ -756,6 +756,9 @@ namespace Infragistics.Win.UltraWinGrid
         public event UIElementEventHandler MouseEnterElement;
         public event UIElementEventHandler MouseLeaveElement;
 
+        /// <summary>Raised when another row becomes the active one, by the user or by code.</summary>
+        public event EventHandler AfterRowActivate;
+
         public Selected Selected { get; private set; }
         public ImageList ImageList { get; set; }
 
@@ -763,6 +766,25 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get { return base.ContextMenuStrip; }
             set { base.ContextMenuStrip = value; view.ContextMenuStrip = value; }
+        }
+
+        public UltraGridRow ActiveRow
+        {
+            get { return activeRow; }
+            set
+            {
+                Activate(value);
+                LayoutChanged();
+            }
+        }
+
+        void Activate(UltraGridRow row)
+        {
+            if (row == activeRow)
+                return;
+            activeRow = row;
+            if (AfterRowActivate != null)
+                AfterRowActivate(this, EventArgs.Empty);
         }
 
         public UltraGridCell ActiveCell
@@ -924,7 +946,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (syncing || view.CurrentCell == null)
                 return;
-            activeRow = ShownRow(view.CurrentCell.RowIndex);
+            Activate(ShownRow(view.CurrentCell.RowIndex));
         }
 
         UltraGridCell CellAt(int rowIndex, int columnIndex)

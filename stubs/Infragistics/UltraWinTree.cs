@@ -44,7 +44,14 @@ namespace Infragistics.Win.UltraWinTree
             UltraTreeNode node = new UltraTreeNode(key, text);
             nodes.Add(node.node);
             list.Add(node);
+            node.owner = this;
             return node;
+        }
+
+        internal void Remove(UltraTreeNode node)
+        {
+            nodes.Remove(node.node);
+            list.Remove(node);
         }
 
         internal void Clear()
@@ -74,6 +81,7 @@ namespace Infragistics.Win.UltraWinTree
     public class UltraTreeNode
     {
         internal readonly TreeNode node;
+        internal TreeNodesCollection owner;
 
         internal UltraTreeNode(string key, string text)
         {
@@ -109,6 +117,14 @@ namespace Infragistics.Win.UltraWinTree
 
         public TreeNodesCollection Nodes { get; private set; }
         public LeftImagesCollection LeftImages { get; private set; }
+
+        /// <summary>Takes the node, with its children, out of the tree.</summary>
+        public void Remove()
+        {
+            if (owner != null)
+                owner.Remove(this);
+            owner = null;
+        }
     }
 
     public class UltraTree : Control, ISupportInitialize
