@@ -15,7 +15,7 @@ namespace CollecterIII {
 	/// </summary>
 	public partial class Sources : Form {
 		OleDbConnection conn = Globals.conn;
-		DataTable tSources, tYears, tTechnol, tEmFact;
+		DataTable tSources, tTechnol, tEmFact;
 
 		public Sources() {
 			InitializeComponent();
@@ -31,7 +31,7 @@ namespace CollecterIII {
 			tEmFact = Bind(ultraGridEmFact,
 				new string[] {"pollutant_id","pollutant_Abbreviation","em_fact","unit_symbol","notation_key","comment"},
 				new string[] {"Pol. ID","Pollutant","Em. factor","Unit","Notation key","Comment"});
-			tYears = Bind(yearCombo, new string[] {"coll_year"}, new string[] {"Year"});
+			DataTable tYears = Bind(yearCombo, new string[] {"coll_year"}, new string[] {"Year"});
 
 			// The newest year is chosen first.
 			if(Fill(tYears, "SELECT coll_year FROM Years ORDER BY coll_year DESC") && tYears.Rows.Count > 0)

@@ -76,6 +76,16 @@ namespace CollecterIII.Tests
             TestApp.Pump(50);
         }
 
+        /// <summary>When f is one of the pickers, picks the row holding value with OK.</summary>
+        static bool PickRow(Form f, string field, object value)
+        {
+            if (!(f is DPick))
+                return false;
+            Activate(f, "ultraGrid", field, value);
+            TestApp.Click(f, "btnOK");
+            return true;
+        }
+
         static UltraTreeNode Node(TreeNodesCollection nodes, string key)
         {
             for (int i = 0; i < nodes.Count; i++)
@@ -213,12 +223,8 @@ namespace CollecterIII.Tests
             using (Sources sources = Open())
             using (new Dialogs(f =>
             {
-                if (f is PTechnol)
-                {
-                    Activate(f, "ultraGrid", "technology_code", "2A1_---_0001");
-                    TestApp.Click(f, "btnOK");
+                if (PickRow(f, "technology_code", "2A1_---_0001"))
                     return;
-                }
                 if (TestApp.Field<Button>(f, "btnSelTechnol").Enabled)
                 {
                     TestApp.Click(f, "btnSelTechnol");
@@ -265,12 +271,8 @@ namespace CollecterIII.Tests
             using (Sources sources = Open())
             using (new Dialogs(f =>
             {
-                if (f is DSelPoll)
-                {
-                    Activate(f, "ultraGrid", "pollutant_id", "05_004");
-                    TestApp.Click(f, "btnOK");
+                if (PickRow(f, "pollutant_id", "05_004"))
                     return;
-                }
                 if (TestApp.Field<Button>(f, "btnSelPollut").Enabled)
                 {
                     TestApp.Click(f, "btnSelPollut");
