@@ -1,7 +1,8 @@
 -- Starter rows of a new CollectER III database (run after schema.sql). The first block holds
 -- rows the program itself requires; the rest is a SMALL starter set of reference data, enough for
 -- each job to run. There is no inventory data: no years, sources, technologies, activity rates or
--- emission factors. XML_variable_and_unit* and Country_profile stay empty here.
+-- emission factors. The last block holds the variables of the CRF Reporter export and a small
+-- country profile.
 
 -- Rows the program requires.
 INSERT INTO Strings (name, texts) VALUES
@@ -146,3 +147,63 @@ INSERT INTO ISO_countries (country_code, country_name) VALUES
 INSERT INTO Locations (Location_ID, Location_Name, Location_Level, PointSource_flag) VALUES
 	('NL', 'Netherlands', 0, 0),
 	('NL-P001', 'Point source 1', 1, 1);
+
+-- CRF Reporter export (EmCRF, EmCRFB): the variables the XML carries and a small country profile.
+-- A variable is found by its category_id and gas: a gas that is a pollutant abbreviation takes
+-- that pollutant's emission, any other gas ('' here) the activity rate divided by 1000. Fuel
+-- background variables (gr_id '1Aa') also need the fuel_type of a CRF_fuels row; animal rows
+-- (gr_id 's') match the category's CRF_Name to the last '\' part of category, industrial rows
+-- (gr_id '1s') to category without its first word. Emissions take the CRF sector as gr_id.
+-- The UIDs are placeholders for the CRF Reporter's own.
+INSERT INTO XML_variable_and_unit (gr_id, category_id, variable_uid, measure, unit_uid, category, gas, classification, crf_sec, uni_abbr, fuel_type) VALUES
+	('1', '1.A.1.a', 'EM-1A1a-CO2', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CO2', '', '1.A.1.a', 'kt', ''),
+	('1', '1.A.1.a', 'EM-1A1a-CH4', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CH4', '', '1.A.1.a', 'kt', ''),
+	('1', '1.A.1.a', 'EM-1A1a-N2O', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'N2O', '', '1.A.1.a', 'kt', ''),
+	('1', '1.A.3.b', 'EM-1A3b-CO2', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'CO2', '', '1.A.3.b', 'kt', ''),
+	('1', '1.A.3.b', 'EM-1A3b-CH4', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'CH4', '', '1.A.3.b', 'kt', ''),
+	('1', '1.A.3.b', 'EM-1A3b-N2O', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'N2O', '', '1.A.3.b', 'kt', ''),
+	('2', '2.A.1', 'EM-2A1-CO2', 'Emissions', 'kt', '2.A.1 Cement Production', 'CO2', '', '2.A.1', 'kt', ''),
+	('4', '4.A.01', 'EM-4A1-CH4', 'Emissions', 'kt', '4.A.1 Cattle', 'CH4', '', '4.A.1', 'kt', ''),
+	('4', '4.B.01', 'EM-4B1-CH4', 'Emissions', 'kt', '4.B.1 Cattle', 'CH4', '', '4.B.1', 'kt', ''),
+	('4', '4.B.01', 'EM-4B1-N2O', 'Emissions', 'kt', '4.B.1 Cattle', 'N2O', '', '4.B.1', 'kt', ''),
+	('5', '5.A', 'EM-5A-CO2', 'Emissions', 'kt', '5.A Forest Land', 'CO2', '', '5.A', 'kt', ''),
+	('1Aa', '1.A.1.a', 'FB-1A1a-SOL-AD', 'Fuel consumption', 'TJ', '1.A.1.a Public Electricity and Heat Production', '', 'Solid Fuels', '1.A.1.a', 'TJ', 'Solid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-SOL-CO2', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CO2', 'Solid Fuels', '1.A.1.a', 'kt', 'Solid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-SOL-CH4', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CH4', 'Solid Fuels', '1.A.1.a', 'kt', 'Solid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-SOL-N2O', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'N2O', 'Solid Fuels', '1.A.1.a', 'kt', 'Solid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-LIQ-AD', 'Fuel consumption', 'TJ', '1.A.1.a Public Electricity and Heat Production', '', 'Liquid Fuels', '1.A.1.a', 'TJ', 'Liquid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-LIQ-CO2', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CO2', 'Liquid Fuels', '1.A.1.a', 'kt', 'Liquid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-LIQ-CH4', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CH4', 'Liquid Fuels', '1.A.1.a', 'kt', 'Liquid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-LIQ-N2O', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'N2O', 'Liquid Fuels', '1.A.1.a', 'kt', 'Liquid Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-GAS-AD', 'Fuel consumption', 'TJ', '1.A.1.a Public Electricity and Heat Production', '', 'Gaseous Fuels', '1.A.1.a', 'TJ', 'Gaseous Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-GAS-CO2', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CO2', 'Gaseous Fuels', '1.A.1.a', 'kt', 'Gaseous Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-GAS-CH4', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'CH4', 'Gaseous Fuels', '1.A.1.a', 'kt', 'Gaseous Fuels'),
+	('1Aa', '1.A.1.a', 'FB-1A1a-GAS-N2O', 'Emissions', 'kt', '1.A.1.a Public Electricity and Heat Production', 'N2O', 'Gaseous Fuels', '1.A.1.a', 'kt', 'Gaseous Fuels'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-DIE-AD', 'Fuel consumption', 'TJ', '1.A.3.b Road Transportation', '', 'Diesel Oil', '1.A.3.b', 'TJ', 'Diesel Oil'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-DIE-CO2', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'CO2', 'Diesel Oil', '1.A.3.b', 'kt', 'Diesel Oil'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-DIE-CH4', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'CH4', 'Diesel Oil', '1.A.3.b', 'kt', 'Diesel Oil'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-DIE-N2O', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'N2O', 'Diesel Oil', '1.A.3.b', 'kt', 'Diesel Oil'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-GSL-AD', 'Fuel consumption', 'TJ', '1.A.3.b Road Transportation', '', 'Gasoline', '1.A.3.b', 'TJ', 'Gasoline'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-GSL-CO2', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'CO2', 'Gasoline', '1.A.3.b', 'kt', 'Gasoline'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-GSL-CH4', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'CH4', 'Gasoline', '1.A.3.b', 'kt', 'Gasoline'),
+	('1Aa', '1.A.3.b', 'FB-1A3b-GSL-N2O', 'Emissions', 'kt', '1.A.3.b Road Transportation', 'N2O', 'Gasoline', '1.A.3.b', 'kt', 'Gasoline');
+INSERT INTO XML_variable_and_unit_Animals (gr_id, category_id, variable_uid, measure, unit_uid, category, gas, classification, crf_sec, uni_abbr, fuel_type) VALUES
+	('s', '4.A.01', 'EF-4A1-POP', 'Population size', '1000s', '4.A Enteric Fermentation\Cattle', '', '', '4.A.1', '1000s', ''),
+	('s', '4.A.01', 'EF-4A1-CH4', 'Emissions', 'kt', '4.A Enteric Fermentation\Cattle', 'CH4', '', '4.A.1', 'kt', '');
+INSERT INTO XML_variable_and_unit_MAnimals (gr_id, category_id, variable_uid, measure, unit_uid, category, gas, classification, crf_sec, uni_abbr, fuel_type) VALUES
+	('s', '4.B.01', 'MM-4B1-POP', 'Population size', '1000s', '4.B Manure Management\Cattle', '', '', '4.B.1', '1000s', ''),
+	('s', '4.B.01', 'MM-4B1-CH4', 'Emissions', 'kt', '4.B Manure Management\Cattle', 'CH4', '', '4.B.1', 'kt', ''),
+	('s', '4.B.01', 'MM-4B1-N2O', 'Emissions', 'kt', '4.B Manure Management\Cattle', 'N2O', '', '4.B.1', 'kt', '');
+INSERT INTO XML_variable_and_unit_Industrial (gr_id, category_id, variable_uid, measure, unit_uid, category, gas, classification, crf_sec, uni_abbr, fuel_type) VALUES
+	('1s', '2.A.1', 'IP-2A1-PROD', 'Production', 'kt', '2.A.1 Cement Production', '', '', '2.A.1', 'kt', ''),
+	('1s', '2.A.1', 'IP-2A1-CO2', 'Emissions', 'kt', '2.A.1 Cement Production', 'CO2', '', '2.A.1', 'kt', '');
+
+-- The default country profile (Strings 'DP'); EmCRF's "Default" copies it from the template
+-- database, which is this database new. It is in the columns of a profile file's lines.
+INSERT INTO Country_profile (Variable_UID, Category, Measure, Parameter, Gas, AWMS, Classification, Climate, Unit_UID, FormulaDisabled, Value_type) VALUES
+	('FB-1A1a-SOL-AD', '1.A.1.a Public Electricity and Heat Production', 'Fuel consumption', '', '', '', 'Solid Fuels', '', 'TJ', 'false', 'double'),
+	('FB-1A3b-GSL-AD', '1.A.3.b Road Transportation', 'Fuel consumption', '', '', '', 'Gasoline', '', 'TJ', 'false', 'double'),
+	('EF-4A1-POP', '4.A Enteric Fermentation\Cattle', 'Population size', '', '', '', '', '', '1000s', 'false', 'double'),
+	('MM-4B1-POP', '4.B Manure Management\Cattle', 'Population size', '', '', '', '', '', '1000s', 'false', 'double'),
+	('IP-2A1-PROD', '2.A.1 Cement Production', 'Production', '', '', '', '', '', 'kt', 'false', 'double');
+UPDATE Strings SET texts = 'Country_profile_variables.txt' WHERE name = 'CP';

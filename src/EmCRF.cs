@@ -519,7 +519,7 @@ namespace CollecterIII
                 string animal_type;
                 int rowIndex;
 
-                htCatRowA = new Hashtable();
+                htCatRowA = new Hashtable(StringComparer.OrdinalIgnoreCase);
                 // Rows are the 4.A. categories present in Sources. CRF_name serves as the animal
                 // type and is part of the row key.
                 s = string.Format("SELECT DISTINCT(a.category_id),b.CRF_name FROM Sources a,SourceCategories b "+
@@ -637,7 +637,7 @@ namespace CollecterIII
                 string animal_type;
                 int rowIndex;
 
-                htCatRowAA = new Hashtable();
+                htCatRowAA = new Hashtable(StringComparer.OrdinalIgnoreCase);
                 s = string.Format("SELECT DISTINCT(a.category_id),b.CRF_name FROM Sources a,SourceCategories b "+
                     " WHERE a.category_id = b.category_id AND a.category_id like '{0}' "+
                     " ORDER BY a.category_id", "4.B.%");
@@ -760,7 +760,7 @@ namespace CollecterIII
                
                 int rowIndex;
 
-                htCatRowInd = new Hashtable();
+                htCatRowInd = new Hashtable(StringComparer.OrdinalIgnoreCase);
                 s = string.Format("SELECT DISTINCT(a.category_id),b.CRF_name FROM Sources a,SourceCategories b "+
                     " WHERE a.category_id = b.category_id AND a.category_id like '{0}' "+
                     " ORDER BY a.category_id", "2.%");
@@ -1882,10 +1882,10 @@ namespace CollecterIII
             // Takes the file name without its folder; for example, C:\data\cp.txt gives cp.txt.
             // This name is stored in Strings and compared with the default name.
             string fname;
-            string s = "\\";
+            string s = Path.DirectorySeparatorChar.ToString();
             int n1 = FileNamenew.Length;
-            int n2 = FileNamenew.LastIndexOf(s, n1, n1);  // finds the last position of \
-            fname = FileNamenew.Substring(n2 + 1, n1 - n2 - 1); // returns file name without \
+            int n2 = FileNamenew.LastIndexOf(s, n1, n1);  // finds the last position of the separator
+            fname = FileNamenew.Substring(n2 + 1, n1 - n2 - 1); // returns file name without the folder
 
             string line = null;
             string[] lineparts = null;
@@ -1898,17 +1898,6 @@ namespace CollecterIII
 
             try
             {
-                // The stored file name and the table are changed before the header line is read. A
-                // file rejected below therefore still leaves Country_profile empty and CP set to
-                // this file's name.
-                commandStr = "UPDATE Strings SET texts=? WHERE name='CP'";
-                cmdin = new OleDbCommand(commandStr, conn);
-                cmdin.Parameters.AddWithValue("?", fname);
-                cmdin.ExecuteNonQuery();
-
-                commandStr = string.Format("DELETE FROM Country_profile");
-                cmdin = new OleDbCommand(commandStr, conn);
-                cmdin.ExecuteNonQuery();
                 // An empty file makes ReadLine return null, and the Replace call then throws into
                 // the catch below.
                 line = reader.ReadLine();
@@ -1930,6 +1919,16 @@ namespace CollecterIII
                     this.Cursor = Cursors.Default;
                     return false;
                 }
+                // The stored file name and the table are changed only once the header line has
+                // passed, so a rejected file leaves the profile as it was.
+                commandStr = "UPDATE Strings SET texts=? WHERE name='CP'";
+                cmdin = new OleDbCommand(commandStr, conn);
+                cmdin.Parameters.AddWithValue("?", fname);
+                cmdin.ExecuteNonQuery();
+
+                commandStr = string.Format("DELETE FROM Country_profile");
+                cmdin = new OleDbCommand(commandStr, conn);
+                cmdin.ExecuteNonQuery();
                 while ((line = reader.ReadLine()) != null) // File **is** Country profile 
                 {
                     line = line.Replace("\"", "");
@@ -1994,6 +1993,7 @@ namespace CollecterIII
 
             if (dlg.ShowDialog(this) == DialogResult.OK)
                 fiName = dlg.FileName;
+            else return;
             if (fiName == "" || fiName == null) return;
             nFile=fiName.Length;
             if (nFile > 3)
@@ -2406,8 +2406,8 @@ namespace CollecterIII
                             // The last backslash-separated segment of the category path is
                             // lowercased and stripped of leading blanks, then used as the animal
                             // type in the htCatRowA key. For example, Part1\ Part2 Name becomes
-                            // part2 name. A row is found only if the CRF_name stored for that
-                            // category is exactly this lowercase text.
+                            // part2 name. htCatRowA ignores case, so a row is found when the
+                            // CRF_name stored for that category is this text in any case.
                             str0 = str.Split('\\');
 
                             n0 = str0.Length;
@@ -2481,8 +2481,8 @@ namespace CollecterIII
                             // FR Export gives different row compare to Collecter
                             str = category;
                             // Same path handling as in the 4.A. branch. The CRF_name of a 4.B.
-                            // category must equal the lowercased last segment for its row to be
-                            // found.
+                            // category must equal the last segment, in any case, for its row to
+                            // be found.
                             str0 = str.Split('\\');
 
                             n0 = str0.Length;
@@ -2558,7 +2558,7 @@ namespace CollecterIII
                             // The category text is split on spaces and its first word is dropped;
                             // the rest is rejoined, lowercased and trimmed. For example, 2.A.1
                             // Some Name becomes some name, which must equal the category name used
-                            // in the htCatRowInd key.
+                            // in the htCatRowInd key, in any case.
                             str0 = str.Split(' ');
 
                             n0 = str0.Length;
