@@ -283,7 +283,8 @@ namespace CollecterIII
                 dr.Close();
 
                 // Takes pollutants whose abbreviation starts with HFC, PFC or SF6, which fills one
-                // row per gas in the fluorinated grid.
+                // row per gas in the fluorinated grid. The row's name is that abbreviation, which
+                // CalcGasSecTot sorts into the HFCs, PFCs and SF6 rows by its first three letters.
                 sql = string.Format("SELECT * FROM Pollutants WHERE (" +
                                     "(LEFT(Pollutant_Abbreviation,3) = '{0}' OR LEFT(Pollutant_Abbreviation,3) = '{1}' " +
                                     "OR LEFT(Pollutant_Abbreviation,3) = '{2}')) " +
@@ -299,7 +300,7 @@ namespace CollecterIII
                     pollutant_id = dr["pollutant_id"].ToString();
                     if (pollutant_id != "0")
                     {
-                        name = dr["Pollutant_Name"].ToString();
+                        name = dr["Pollutant_Abbreviation"].ToString();
                         dr1 = this.dsEmisHPS.Tables[0].NewRow();
                         dr1["pollutant_id"] = pollutant_id;
                         dr1["name"] = name;

@@ -68,7 +68,7 @@ namespace CollecterIII
 			newRow["Greenhouse Gas Emissions"] = "N2O Emissions including N2O from LULUCF";
 			dsEmisTot.Tables[0].Rows.Add(newRow);
 
-			foreach(DataRow dr in dsTEmis.Tables[0].Rows)
+			foreach(DataRow dr in dsTEmisN2O.Tables[0].Rows)
 			{
 				catid = dr[0].ToString();
 				if (catid == "Total_incl_LULUCF")
@@ -85,7 +85,7 @@ namespace CollecterIII
 			newRow["Greenhouse Gas Emissions"] = "N2O Emissions excluding N2O from LULUCF";
 			dsEmisTot.Tables[0].Rows.Add(newRow);
 
-			foreach(DataRow dr in dsTEmis.Tables[0].Rows)
+			foreach(DataRow dr in dsTEmisN2O.Tables[0].Rows)
 			{
 				catid = dr[0].ToString();
 				if (catid == "Total_excl_LULUCF")
@@ -102,7 +102,7 @@ namespace CollecterIII
 			newRow["Greenhouse Gas Emissions"] = "CH4 Emissions including CH4 from LULUCF";
 			dsEmisTot.Tables[0].Rows.Add(newRow);
 
-			foreach(DataRow dr in dsTEmis.Tables[0].Rows)
+			foreach(DataRow dr in dsTEmisCH4.Tables[0].Rows)
 			{
 				catid = dr[0].ToString();
 				if (catid == "Total_incl_LULUCF")
@@ -119,7 +119,7 @@ namespace CollecterIII
 			newRow["Greenhouse Gas Emissions"] = "CH4 Emissions excluding CH4 from LULUCF";
 			dsEmisTot.Tables[0].Rows.Add(newRow);
 
-			foreach(DataRow dr in dsTEmis.Tables[0].Rows)
+			foreach(DataRow dr in dsTEmisCH4.Tables[0].Rows)
 			{
 				catid = dr[0].ToString();
 				if (catid == "Total_excl_LULUCF")
@@ -155,8 +155,8 @@ namespace CollecterIII
 
 								srr = dr[1].ToString();
 
-								// Substring(0,3) throws for a name shorter than three characters,
-								// so every name in column 1 of dsEmisHPS must have at least three.
+								// Column 1 of dsEmisHPS holds the gas's abbreviation, which starts
+								// with HFC, PFC or SF6.
 								if (srr.Substring(0,3) == "HFC")
 								{
 									// A DBNull cell here makes the cast throw, so dsEmisHPS must
@@ -500,9 +500,9 @@ namespace CollecterIII
 											{
 												totalIncl+=conv;
 
-												// Categories whose id starts with "2" count toward
-												// totalIncl but not totalExcl.
-												if ( sid.Substring(0,1)!="2")
+												// LULUCF categories (id starting with "5") count
+												// toward totalIncl but not totalExcl.
+												if ( sid.Substring(0,1)!="5")
 												{
 													totalExcl+=conv;
                                                     // If the category id is itself a total marker, the
@@ -784,7 +784,7 @@ namespace CollecterIII
 											{
 												totalIncl+=conv;
 
-												if ( sid.Substring(0,1)!="2")
+												if ( sid.Substring(0,1)!="5")
 												{
 													totalExcl+=conv;
 													if (sid == "Total_incl_LULUCF")
@@ -1045,7 +1045,7 @@ namespace CollecterIII
 											{
 												totalIncl+=conv;
 
-												if ( sid.Substring(0,1)!="2")
+												if ( sid.Substring(0,1)!="5")
 												{
 													totalExcl+=conv;
 													if (sid == "Total_incl_LULUCF")
@@ -1324,7 +1324,7 @@ namespace CollecterIII
 										// therefore counted once for each level its id matches.
 										totalIncl+=conv;
 
-										if ( sid.Substring(0,1)!="2")
+										if ( sid.Substring(0,1)!="5")
 										{
 											totalExcl+=conv;
 											if (sid == "Total_incl_LULUCF")

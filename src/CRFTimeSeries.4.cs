@@ -58,10 +58,8 @@ namespace CollecterIII
                 dReader.Close();
 
 
-                // Sel_Pollutant holds the abbreviation of the last row read, so the combo starts
-                // on that gas. With no rows it keeps its earlier value; if that is null, the
-                // exception makes the method return false.
-                ultraComboPollutants.Value = Sel_Pollutant.ToString();
+                // The combo starts on CO2, the gas OnLoad calculates the first grid for.
+                ultraComboPollutants.Value = "CO2";
                 ultraComboPollutants.ValueMember = "Pollutant";
                 ultraComboPollutants.DisplayMember = "Pollutant";
             }
