@@ -146,3 +146,7 @@ INSERT INTO ISO_countries (country_code, country_name) VALUES
 INSERT INTO Locations (Location_ID, Location_Name, Location_Level, PointSource_flag) VALUES
 	('NL', 'Netherlands', 0, 0),
 	('NL-P001', 'Point source 1', 1, 1);
+
+-- CRF time series: its sector grid puts sector N in row N, so the sectors run from 1 without a gap.
+INSERT INTO SourceCategories (Category_ID, NFR_Name, CRF_Name, NFR_Category_ID, Category_Level, Combustion_flag, Src_def_flag, CRF_flag, NFR_flag) VALUES
+	('3', 'Solvent and other product use', 'Solvent and other product use', '3', 0, 0, 0, 1, 1);
