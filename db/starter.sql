@@ -207,3 +207,7 @@ INSERT INTO Country_profile (Variable_UID, Category, Measure, Parameter, Gas, AW
 	('MM-4B1-POP', '4.B Manure Management\Cattle', 'Population size', '', '', '', '', '', '1000s', 'false', 'double'),
 	('IP-2A1-PROD', '2.A.1 Cement Production', 'Production', '', '', '', '', '', 'kt', 'false', 'double');
 UPDATE Strings SET texts = 'Country_profile_variables.txt' WHERE name = 'CP';
+
+-- CRF time series: its sector grid puts sector N in row N, so the sectors run from 1 without a gap.
+INSERT INTO SourceCategories (Category_ID, NFR_Name, CRF_Name, NFR_Category_ID, Category_Level, Combustion_flag, Src_def_flag, CRF_flag, NFR_flag) VALUES
+	('3', 'Solvent and other product use', 'Solvent and other product use', '3', 0, 0, 0, 1, 1);
