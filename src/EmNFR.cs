@@ -335,6 +335,11 @@ namespace CollecterIII
                                 // cells that carry an image.
                                 row.Cells[0].Appearance.Image = 0;
                             }
+                            else
+                            {
+                                // A mark left from another year goes.
+                                row.Cells[0].Appearance.Image = null;
+                            }
                         }
                     }
                 }
@@ -631,11 +636,12 @@ namespace CollecterIII
         private void OnSelNFRPollutants(object sender, EventArgs e)
         {
             SelNFRPollutants d = new SelNFRPollutants();
-            // Leave key-category mode. If the dialog is not confirmed, SelPol_flag stays false but
-            // the grid is not rebuilt.
+            d.ShowDialog();
+            // Cancel leaves the grid and its selections as they are.
+            if (!d.fl_Poll_OK) return;
+            // Leave key-category mode.
             Globals.KeyCat_flag = false;
             SelPol_flag = false;
-            d.ShowDialog();
             htSelNFRPollutants = d.htSelNFRPollutants;
 
             if (d.fl_Poll_OK)
@@ -1020,6 +1026,8 @@ namespace CollecterIII
         {
             SelCategory d = new SelCategory();
             d.ShowDialog();
+            // Cancel leaves the grid and its selections as they are.
+            if (!d.fl_Cat_OK) return;
             htSelCategory = d.htSelCategory;
             SelCat_flag = false;
             Globals.KeyCat_flag = false; 
