@@ -626,8 +626,9 @@ namespace CollecterIII
         {
             SelGroup selGroup = new SelGroup();
             selGroup.ShowDialog();
-            // The table is copied even when the dialog is cancelled, but it is only used while
-            // SelGroup_flag is true.
+            // Cancel leaves the grid and its selections as they are.
+            if (!selGroup.fl_Group_OK)
+                return;
             htSelGroups = selGroup.htSelGroups;
             if (selGroup.fl_Group_OK)
             {
@@ -991,8 +992,9 @@ namespace CollecterIII
         {
             SelPollutants selPollutants = new SelPollutants();
             selPollutants.ShowDialog();
-            // As with groups, the table is taken even on cancel, but the flag decides whether it
-            // filters.
+            // Cancel leaves the grid and its selections as they are.
+            if (!selPollutants.fl_Poll_OK)
+                return;
             htSelPollutants = selPollutants.htSelPollutants;
 
             if (selPollutants.fl_Poll_OK)
