@@ -154,7 +154,7 @@ namespace CollecterIII
 
 				// The rows are ordered by Detail_ID. CalcEmisSNAP depends on this order to match
 				// its own ordered query with a single forward walk.
-				strSQL="SELECT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID FROM " + 
+				strSQL="SELECT DISTINCT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID FROM " + 
 					" SourceCategories a,Sources b WHERE a.Category_ID = b.category_id AND LEN(b.Detail_ID)>4" +
 					" ORDER BY b.Detail_ID" ;
 				command=new OleDbCommand(strSQL, conn);
@@ -327,7 +327,7 @@ namespace CollecterIII
 				}
 				reader.Close();
 
-				strSQL="SELECT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID " +
+				strSQL="SELECT DISTINCT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID " +
 					" FROM SourceCategories a,Sources b WHERE a.Category_ID = b.category_id AND LEN(b.Detail_ID)>4" +
 					" ORDER BY b.Detail_ID" ;
 				command=new OleDbCommand(strSQL, conn);
@@ -370,6 +370,8 @@ namespace CollecterIII
 					{
 						year=y;
 					}
+					// OnLoad has listed the years already.
+					if(dsYear.Tables[0].Rows.Count>0) break;
 					dr=dsYear.Tables[0].NewRow();
 					dr["Year"]=y;
 					dsYear.Tables[0].Rows.Add(dr);				
@@ -506,7 +508,8 @@ namespace CollecterIII
 					string sn="";
 					cID=reader["category_id"].ToString();
 					sn=reader["Detail_ID"].ToString();
-					if(sn == "") continue;
+					// Only details longer than four characters have a grid row (see OnLoad).
+					if(sn.Length <= 4) continue;
 					keyA=reader["Detail_ID"].ToString();
 					keyB=reader["pollutant_id"].ToString();
 
@@ -672,7 +675,7 @@ namespace CollecterIII
 			sw.WriteLine(st2);
 			st2="# Date : " + st.Substring(0,10);
 			sw.WriteLine(st2);
-			st2="# Year of emission : 2008";
+			st2="# Year of emission : " + sy;
 			sw.WriteLine(st2);		
 			st2="# Version : 1.0";
 			sw.WriteLine(st2);
@@ -814,8 +817,8 @@ namespace CollecterIII
 			SelPollutants frmSelPol=new SelPollutants();
 			frmSelPol.ShowDialog();
 
-			// The new set and flag are taken even when the dialog is not confirmed. The columns
-			// are rebuilt only when fl_Poll_OK is set.
+			// Cancel leaves the grid and its selections as they are.
+			if(!frmSelPol.fl_Poll_OK) return;
 			htSelPollutants=frmSelPol.htSelPollutants;
 			SelPol_flag=true;
 
