@@ -650,6 +650,8 @@ namespace CollecterIII
         private void YearCombo_RowSelected(object sender, RowSelectedEventArgs e)
         {
             CalcEmisFuels();
+            // The non-zero view is redone for the new year's figures.
+            if (HideZer_flag) { OnRB1(sender, e); OnRB2(sender, e); }
         }
         /// <summary>
         /// Hides rows whose pollutant cells are all zero or empty; empty DBNull cells read as ""

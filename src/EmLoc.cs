@@ -709,6 +709,8 @@ namespace CollecterIII
 		private void YearCombo_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
 		{
 			CalcEmisLocations();
+			// The non-zero view is redone for the new year's figures.
+			if (HideZer_flag) {OnRB1(sender, e); OnRB2(sender, e);}
 		}
 
 		private void OnSelectLocation(object sender, System.EventArgs e)
@@ -1033,6 +1035,8 @@ namespace CollecterIII
 					first_str +=  " ; "+outstr+" ; ";
 					loc			 = (XXX.Cells[1].Value).ToString();		
 					first_str +=  loc+" ; "; 
+					// The point source flag has its own header column too.
+					first_str +=  (XXX.Cells[2].Value).ToString()+" ; ";
 					myStream.Write(first_str);
 					second_str	 =  "";
 					head_str		= "";

@@ -436,6 +436,8 @@ namespace CollecterIII
 		private void YearCombo_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
 		{		
 			CalcEmisSNAP();
+			// The non-zero view is redone for the new year's figures.
+			if(HideZer_flag) { OnRB1(sender, e); OnRB2(sender, e); }
 		}
 
 
