@@ -71,6 +71,14 @@ namespace CollecterIII.Tests
         {
             return Path.Combine(Path.GetDirectoryName(TestApp.Database), "export" + extension);
         }
+
+        /// <summary>Calls a report's text writer with the file name where it reads it; the lines written.</summary>
+        public static string[] SaveText(Form form, string writer)
+        {
+            TestApp.SetField(form, "fiName", TempFile(".txt"));
+            TestApp.Call(form, writer);
+            return File.ReadAllLines(TempFile(".txt"));
+        }
     }
 
     /// <summary>
@@ -272,9 +280,7 @@ namespace CollecterIII.Tests
                 Assert.Equal(2, TestApp.Field<UltraCombo>(form, "yearCombo").Rows.Count);
                 Assert.Equal(new[] { "010101" }, Lrtap.Shown(grid));
                 Assert.Equal(5, Lrtap.Value(grid, "010101", "01_001"), 12);
-                TestApp.SetField(form, "fiName", Lrtap.TempFile(".txt"));
-                TestApp.Call(form, "OnSave");
-                string[] lines = File.ReadAllLines(Lrtap.TempFile(".txt"));
+                string[] lines = Lrtap.SaveText(form, "OnSave");
                 Assert.Contains("# Year of emission : 2020", lines);
                 Assert.Equal("010101 ; 1.A.1.a ; 1A1a ; Public electricity and heat production ; 5;;", lines[lines.Length - 1]);
                 Assert.Equal(new[] { "Export was successfull." }, driver.Messages);
@@ -324,9 +330,7 @@ namespace CollecterIII.Tests
                 TestApp.Click(form, "button3");
                 TestApp.Click(form, "button4");
                 Assert.Equal(new[] { "NL-P001", "NL-R01" }, Lrtap.Shown(grid));
-                TestApp.SetField(form, "fiName", Lrtap.TempFile(".txt"));
-                TestApp.Call(form, "OnSaveLocations");
-                string[] lines = File.ReadAllLines(Lrtap.TempFile(".txt"));
+                string[] lines = Lrtap.SaveText(form, "OnSaveLocations");
                 List<string> header = new List<string>(Array.Find(lines, l => l.StartsWith(" ; Location_id")).Split(new[] { " ; " }, StringSplitOptions.None));
                 string[] region = Array.Find(lines, l => l.StartsWith(" ; NL-R01")).Split(new[] { " ; " }, StringSplitOptions.None);
                 Assert.Equal("6171", region[header.IndexOf("CO2 [Mg]")]);
@@ -380,9 +384,7 @@ namespace CollecterIII.Tests
                 TestApp.Click(form, "button4");
                 Lrtap.SelectYear(form, 2020);
                 Assert.Equal(new[] { "101" }, Lrtap.Shown(grid));
-                TestApp.SetField(form, "fiName", Lrtap.TempFile(".txt"));
-                TestApp.Call(form, "OnSaveGroups");
-                string[] lines = File.ReadAllLines(Lrtap.TempFile(".txt"));
+                string[] lines = Lrtap.SaveText(form, "OnSaveGroups");
                 Assert.Equal(" ; 101 ; HC ; 5 ; 2 ; 0.01 ; 946 ; 0.015 ; 0.5 ; 0.2 ; 0.3 ; NE ; NE ; NE ; ", lines[lines.Length - 1]);
                 Assert.Equal(new[] { "Export was successfull." }, driver.Messages);
             }
