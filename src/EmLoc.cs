@@ -709,13 +709,16 @@ namespace CollecterIII
 		private void YearCombo_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
 		{
 			CalcEmisLocations();
+			// The non-zero view is redone for the new year's figures.
+			if (HideZer_flag) {OnRB1(sender, e); OnRB2(sender, e);}
 		}
 
 		private void OnSelectLocation(object sender, System.EventArgs e)
 		{
-			// The selection table is taken from the dialog even when the dialog is not confirmed.
 			SelLocations		F_sel_loc = new SelLocations();
 			F_sel_loc.ShowDialog();
+			// Cancel leaves the grid and its selections as they are.
+			if (!F_sel_loc.fl_Location_OK) {return;}
 			htSelLocations = F_sel_loc.htSelLocations;
 
 			if (F_sel_loc.fl_Location_OK)
@@ -896,10 +899,10 @@ namespace CollecterIII
 
 		private void OnSelectPollutants(object sender, System.EventArgs e)
 		{
-			// The selection table is replaced whether or not the dialog is confirmed, but it is
-			// only used while SelPol_flag is set.
 			SelPollutants		F_sel_pol = new SelPollutants();
 			F_sel_pol.ShowDialog();
+			// Cancel leaves the grid and its selections as they are.
+			if (!F_sel_pol.fl_Poll_OK) {return;}
 			htSelPollutants = F_sel_pol.htSelPollutants;
 
 			if (F_sel_pol.fl_Poll_OK)
@@ -1032,6 +1035,8 @@ namespace CollecterIII
 					first_str +=  " ; "+outstr+" ; ";
 					loc			 = (XXX.Cells[1].Value).ToString();		
 					first_str +=  loc+" ; "; 
+					// The point source flag has its own header column too.
+					first_str +=  (XXX.Cells[2].Value).ToString()+" ; ";
 					myStream.Write(first_str);
 					second_str	 =  "";
 					head_str		= "";
