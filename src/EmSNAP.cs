@@ -154,14 +154,14 @@ namespace CollecterIII
 
 				// The rows are ordered by Detail_ID. CalcEmisSNAP depends on this order to match
 				// its own ordered query with a single forward walk.
-				strSQL="SELECT DISTINCT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID FROM " + 
+				strSQL="SELECT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID FROM " + 
 					" SourceCategories a,Sources b WHERE a.Category_ID = b.category_id AND LEN(b.Detail_ID)>4" +
 					" ORDER BY b.Detail_ID" ;
 				command=new OleDbCommand(strSQL, conn);
 				reader=command.ExecuteReader();
 
 
-				string cID,catN,nCatK,SNAP_Id,SNAP_Name;
+				string cID,catN,nCatK,SNAP_Id="",SNAP_Name;
 				int count=0;
 				while(reader.Read())
 				{				
@@ -172,8 +172,9 @@ namespace CollecterIII
 					SNAP_Name=reader["Detail_ID"].ToString();
 				
 					// A null Detail_ID comes back as "" through ToString, so such rows are
-					// skipped.
-					if(SNAP_Name=="") continue;
+					// skipped; SNAP_Id still holds the previous row's detail, so a detail that
+					// several sources share gets one row.
+					if(SNAP_Name=="" || SNAP_Name==SNAP_Id) continue;
 
 					SNAP_Id=reader["Detail_ID"].ToString();
 							
@@ -327,13 +328,13 @@ namespace CollecterIII
 				}
 				reader.Close();
 
-				strSQL="SELECT DISTINCT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID " +
+				strSQL="SELECT a.Category_ID,a.NFR_Name,a.NFR_Category_ID,b.Detail_ID " +
 					" FROM SourceCategories a,Sources b WHERE a.Category_ID = b.category_id AND LEN(b.Detail_ID)>4" +
 					" ORDER BY b.Detail_ID" ;
 				command=new OleDbCommand(strSQL, conn);
 				reader=command.ExecuteReader();
 
-				string cID,catN,nCatK,SNAP_Id,SNAP_Name;
+				string cID,catN,nCatK,SNAP_Id="",SNAP_Name;
 				int count=0;
 				while(reader.Read())
 				{				
@@ -343,7 +344,7 @@ namespace CollecterIII
 					nCatK=reader["NFR_category_ID"].ToString();
 					SNAP_Name=reader["Detail_ID"].ToString();
 				
-					if(SNAP_Name=="") continue;
+					if(SNAP_Name=="" || SNAP_Name==SNAP_Id) continue;
 
 					SNAP_Id=reader["Detail_ID"].ToString();
 							

@@ -745,7 +745,6 @@ namespace Infragistics.Win.UltraWinGrid
             view.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             view.CellValueNeeded += OnCellValueNeeded;
             view.CellFormatting += OnCellFormatting;
-            view.CellPainting += OnCellPainting;
             view.SelectionChanged += OnSelectionChanged;
             view.CurrentCellChanged += OnCurrentCellChanged;
             view.CellMouseEnter += OnCellMouseEnter;
@@ -885,8 +884,11 @@ namespace Infragistics.Win.UltraWinGrid
 
         void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
+            // Until the view is brought up to date, it may still show rows of a table unbound since.
             UltraGridRow row = ShownRow(e.RowIndex);
-            if (row != null && e.ColumnIndex < DisplayLayout.Bands[0].Columns.Count && row.DataRow.RowState != DataRowState.Detached && row.DataRow.RowState != DataRowState.Deleted)
+            if (row == null || e.ColumnIndex >= DisplayLayout.Bands[0].Columns.Count || row.DataRow.Table != table)
+                return;
+            if (row.DataRow.RowState != DataRowState.Detached && row.DataRow.RowState != DataRowState.Deleted)
                 e.Value = row.DataRow[DisplayLayout.Bands[0].Columns[e.ColumnIndex].DataColumn];
         }
 
@@ -910,24 +912,6 @@ namespace Infragistics.Win.UltraWinGrid
                 e.Value = ((IFormattable)e.Value).ToString(column.Format, CultureInfo.CurrentCulture);
                 e.FormattingApplied = true;
             }
-        }
-
-        // A cell's Appearance.Image, an index into ImageList, is drawn at the cell's right end.
-        void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
-        {
-            UltraGridRow row = ShownRow(e.RowIndex);
-            if (row == null || ImageList == null || e.ColumnIndex < 0 || e.ColumnIndex >= DisplayLayout.Bands[0].Columns.Count)
-                return;
-            UltraGridCell cell = row.Cells.GetIfMade(DisplayLayout.Bands[0].Columns[e.ColumnIndex]);
-            if (cell == null || cell.AppearanceOrNull == null || !(cell.AppearanceOrNull.Image is int))
-                return;
-            int index = (int)cell.AppearanceOrNull.Image;
-            if (index < 0 || index >= ImageList.Images.Count)
-                return;
-            Image image = ImageList.Images[index];
-            e.Paint(e.CellBounds, DataGridViewPaintParts.All);
-            e.Graphics.DrawImage(image, e.CellBounds.Right - image.Width - 2, e.CellBounds.Top + (e.CellBounds.Height - image.Height) / 2);
-            e.Handled = true;
         }
 
         void Apply(DataGridViewCellStyle style, Appearance appearance)
