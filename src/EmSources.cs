@@ -991,6 +991,7 @@ namespace CollecterIII {
 		{
 			SelPollutants selPollutants = new SelPollutants();
 			selPollutants.ShowDialog();
+			if(!selPollutants.fl_Poll_OK) return;
 			htSelPollutants = selPollutants.htSelPollutants;
 			SelPol_flag = true;
 			LoadData();

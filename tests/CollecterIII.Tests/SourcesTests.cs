@@ -381,6 +381,29 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
+        public void PollutantSelectionNarrowsTheEmissionsAndCancelKeepsThem()
+        {
+            bool cancel = false;
+            using (Sources sources = Open())
+            using (new Dialogs(f =>
+            {
+                ListBox list = TestApp.Field<ListBox>(f, "listSel");
+                for (int i = 0; i < list.Items.Count; i++)
+                    list.SetSelected(i, list.Items[i].ToString().StartsWith("05_006") || list.Items[i].ToString().StartsWith("07_013"));
+                TestApp.Click(f, cancel ? "btnCancel" : "btnOK");
+            }))
+            using (EmSources emissions = Emissions(sources))
+            {
+                UltraGrid grid = Grid(emissions, "ultraGrid");
+                TestApp.Click(emissions, "button2");
+                Assert.Equal(new[] { "05_006", "07_013" }, grid.Rows.Cast<UltraGridRow>().Where(r => !r.Hidden).Select(r => r.Cells["pollutant_id"].Value));
+                cancel = true;
+                TestApp.Click(emissions, "button2");
+                Assert.Equal(new[] { "05_006", "07_013" }, grid.Rows.Cast<UltraGridRow>().Where(r => !r.Hidden).Select(r => r.Cells["pollutant_id"].Value));
+            }
+        }
+
+        [Fact]
         public void GraphDrawsALineForEachChosenPollutant()
         {
             DataTable drawn = null;
