@@ -40,6 +40,15 @@ namespace CollecterIII.Tests
 
     public class CheckingTests
     {
+        /// <summary>A fresh database with TestData's inventory, changed by the SQL given.</summary>
+        internal static void Inventory(params string[] changes)
+        {
+            TestApp.OpenFresh();
+            TestData.PlantInventory();
+            foreach (string sql in changes)
+                TestApp.Exec(sql);
+        }
+
         /// <summary>Runs a check of the year chosen (all years when null) and returns the report.</summary>
         static string Check(string button, int? year = 2021)
         {
@@ -60,11 +69,9 @@ namespace CollecterIII.Tests
         [Fact]
         public void ReportsAPlantedUnitMismatchFractionSumAndPM25AbovePM10AndOpensTheReport()
         {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
-            TestApp.Exec("UPDATE Sources SET Unit_ID = 30 WHERE Source_ID = 2");
-            TestApp.Exec("UPDATE SelectTechnologies SET Fraction = 0.5 WHERE Source_ID = 3");
-            TestApp.Exec("UPDATE EmissionFactors SET Em_Fact = 40 WHERE Technology_ID = 1 AND Pollutant_ID = '07_013'");
+            Inventory("UPDATE Sources SET Unit_ID = 30 WHERE Source_ID = 2",
+                "UPDATE SelectTechnologies SET Fraction = 0.5 WHERE Source_ID = 3",
+                "UPDATE EmissionFactors SET Em_Fact = 40 WHERE Technology_ID = 1 AND Pollutant_ID = '07_013'");
             string report = Check("button3");
             Assert.Contains("Error: Units - missing conversion | 1st unit: t | 2nd unit: GJ |  Source :2 |  Location : NL-P001 |  Year : 2021", report);
             Assert.Contains("Warning : Activity Rates - Fractions  |  Source :3 |  Location : NL | 2021 | 0.5 |  Year : 2021", report);
@@ -77,10 +84,8 @@ namespace CollecterIII.Tests
         [Fact]
         public void UnitsOfASourceAndItsTechnologyNeedAConversionAndMustBeActivityUnits()
         {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
             // Source 1 in TJ has a conversion to its technology's GJ; source 3 in kg/t is no activity unit.
-            TestApp.Exec("UPDATE Sources SET Unit_ID = 12 WHERE Source_ID = 3");
+            Inventory("UPDATE Sources SET Unit_ID = 12 WHERE Source_ID = 3");
             string report = Check("button3");
             Assert.DoesNotContain("Source :1 ", report);
             Assert.Contains("Error: Sources - invalid unit defined | defined: kg/t |  |  Source :3 |", report);
@@ -89,11 +94,9 @@ namespace CollecterIII.Tests
         [Fact]
         public void FractionsAreSummedPerSourceAndYearAndOnlyASumBelowOneIsReported()
         {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
-            TestApp.Exec("INSERT INTO SelectTechnologies (Source_ID, Coll_Year, Technology_ID, Fraction) VALUES (1, 2021, 2, 0.3), (1, 2021, 3, 0.4), (2, 2021, 1, 0.5), (3, 2020, 1, 0.3)");
-            TestApp.Exec("UPDATE SelectTechnologies SET Fraction = 0.3 WHERE Source_ID = 1 AND Technology_ID = 1 AND Coll_Year = 2021");
-            TestApp.Exec("UPDATE SelectTechnologies SET Fraction = 0.2 WHERE Source_ID = 4 AND Coll_Year = 2020");
+            Inventory("INSERT INTO SelectTechnologies (Source_ID, Coll_Year, Technology_ID, Fraction) VALUES (1, 2021, 2, 0.3), (1, 2021, 3, 0.4), (2, 2021, 1, 0.5), (3, 2020, 1, 0.3)",
+                "UPDATE SelectTechnologies SET Fraction = 0.3 WHERE Source_ID = 1 AND Technology_ID = 1 AND Coll_Year = 2021",
+                "UPDATE SelectTechnologies SET Fraction = 0.2 WHERE Source_ID = 4 AND Coll_Year = 2020");
             Assert.DoesNotContain("Fractions ", Check("button3").Replace("Fractions check", ""));
             string all = Check("button3", null);
             Assert.Contains("Warning : Activity Rates - Fractions  |  Source :4 |  Location : NL | 2020 | 0.2 |", all);
@@ -103,10 +106,8 @@ namespace CollecterIII.Tests
         [Fact]
         public void PMFactorsOfATechnologyMustNotFallFromTSPToPM10ToPM25()
         {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
-            TestApp.Exec("UPDATE EmissionFactors SET Em_Fact = 0.3 WHERE Technology_ID = 3 AND Pollutant_ID = '07_014'");
-            TestApp.Exec("UPDATE EmissionFactors SET Emission_Unit = 11 WHERE Technology_ID = 2 AND Pollutant_ID = '07_014'");
+            Inventory("UPDATE EmissionFactors SET Em_Fact = 0.3 WHERE Technology_ID = 3 AND Pollutant_ID = '07_014'",
+                "UPDATE EmissionFactors SET Emission_Unit = 11 WHERE Technology_ID = 2 AND Pollutant_ID = '07_014'");
             string report = Check("button3");
             Assert.Contains("Error: Emission Factors  - Particulate Matter - Consistency Check |  Technology_ID : 3 |  TSP: 0.2 | PM25: 0.05 | PM10: 0.3 | ", report);
             Assert.Contains("Warning: Emission Factors  - Particulate Matter - Consistency Check - different emission units |  Technology_ID : 2 | unit 013: 10 | unit 014: 11 |  | ", report);
@@ -116,11 +117,9 @@ namespace CollecterIII.Tests
         [Fact]
         public void TheImportCheckReportsStoredErrorCodesAsErrorsBelow100AndWarningsAbove()
         {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
-            TestApp.Exec("INSERT INTO err_table (err_code, err_text) VALUES (120, 'rate estimated')");
-            TestApp.Exec("UPDATE ActivityRates SET err_code = 120 WHERE Source_ID = 2 AND Coll_Year = 2021");
-            TestApp.Exec("UPDATE EmissionFactors SET err_code = 5 WHERE Technology_ID = 1 AND Pollutant_ID = '01_002'");
+            Inventory("INSERT INTO err_table (err_code, err_text) VALUES (120, 'rate estimated')",
+                "UPDATE ActivityRates SET err_code = 120 WHERE Source_ID = 2 AND Coll_Year = 2021",
+                "UPDATE EmissionFactors SET err_code = 5 WHERE Technology_ID = 1 AND Pollutant_ID = '01_002'");
             string report = Check("button1");
             Assert.Contains("Warning: Activity Rates |  No.:120 | rate estimated |  Source :2 |  Location : NL-P001 |  Year : 2021", report);
             Assert.Contains("Error: Emission Factors  |  No.:5 | incorrect emission unit |  Pollutant : NOx |  Source :1 |  Year : 2021", report);

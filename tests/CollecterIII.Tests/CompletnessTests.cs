@@ -21,9 +21,7 @@ namespace CollecterIII.Tests
         [Fact]
         public void ListsASourceWithoutActivityRateAndOpensTheReport()
         {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
-            TestApp.Exec("INSERT INTO Sources (Source_ID, Location_ID, Category_ID, Detail_ID, Fuel_ID, Unit_ID, Comment) VALUES (5, 'NL', '4.A.01', '---', '---', 30, '')");
+            CheckingTests.Inventory("INSERT INTO Sources (Source_ID, Location_ID, Category_ID, Detail_ID, Fuel_ID, Unit_ID, Comment) VALUES (5, 'NL', '4.A.01', '---', '---', 30, '')");
             string report = Report();
             Assert.Contains("Sources - missing activity rates" + Environment.NewLine + "Missing activity rate | ; Source   : | 5 | ; Category : | 4.A.01 | ", report);
             Assert.DoesNotContain("Missing activity rate | ; Source   : | 1 ", report);
@@ -33,13 +31,11 @@ namespace CollecterIII.Tests
         [Fact]
         public void ListsNotationKeysUnusedCategoriesAndSourcesWithoutTechnologyOrFactors()
         {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
-            TestApp.Exec("UPDATE ActivityRates SET Act_Rate = NULL, Notation_Key = 'NE' WHERE Source_ID = 3 AND Coll_Year = 2021");
-            TestApp.Exec("UPDATE ActivityRates SET Notation_Key = 'IE' WHERE Source_ID = 4 AND Coll_Year = 2020");
-            TestApp.Exec("DELETE FROM SelectTechnologies WHERE Source_ID = 2");
-            TestApp.Exec("DELETE FROM EmissionFactors WHERE Technology_ID = 4");
-            TestApp.Exec("UPDATE EmissionFactors SET Em_Fact = NULL, Notation_Key = 'NA' WHERE Technology_ID = 3 AND Pollutant_ID = '07_009'");
+            CheckingTests.Inventory("UPDATE ActivityRates SET Act_Rate = NULL, Notation_Key = 'NE' WHERE Source_ID = 3 AND Coll_Year = 2021",
+                "UPDATE ActivityRates SET Notation_Key = 'IE' WHERE Source_ID = 4 AND Coll_Year = 2020",
+                "DELETE FROM SelectTechnologies WHERE Source_ID = 2",
+                "DELETE FROM EmissionFactors WHERE Technology_ID = 4",
+                "UPDATE EmissionFactors SET Em_Fact = NULL, Notation_Key = 'NA' WHERE Technology_ID = 3 AND Pollutant_ID = '07_009'");
             string report = Report();
             Assert.Contains("Not estimated(NE) |  Sector:  | 2 |  Category :  | 2.A.1 | Source :3 Year:  2021", report);
             Assert.Contains("Included elsewhere(IE) |  Sector:  | 5 |  Category :  | 5.A | Source :4 Year:  2020", report);
