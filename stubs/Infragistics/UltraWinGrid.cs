@@ -398,11 +398,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public CellsCollection Cells { get; private set; }
 
-        public int Index
-        {
-            get { return grid.OrderedRows().IndexOf(this); }
-        }
-
         public bool Hidden
         {
             get { return hidden; }
@@ -495,7 +490,7 @@ namespace Infragistics.Win.UltraWinGrid
             this.grid = grid;
         }
 
-        public UltraGridRow Row { get; private set; }
+        internal UltraGridRow Row { get; private set; }
         public UltraGridColumn Column { get; private set; }
 
         /// <summary>
@@ -792,7 +787,7 @@ namespace Infragistics.Win.UltraWinGrid
             get { return activeRow == null ? null : activeRow.Cells[0]; }
             set
             {
-                activeRow = value == null ? null : value.Row;
+                Activate(value == null ? null : value.Row);
                 LayoutChanged();
             }
         }
