@@ -6,7 +6,8 @@ using System.Windows.Forms;
 namespace CollecterIII {
 	/// <summary>
 	/// Chart of the emission trend of the categories chosen in a CRFTimeSeries grid: one line per
-	/// category over the years, with the years under the x axis.
+	/// category over the years, with the years under the x axis. GGHGTimeSeries and GEmis draw
+	/// their rows with it too.
 	/// </summary>
 	public partial class GPolTimeSeries : Form {
 		// Set by the caller: the grid's table (category_id, name, one column per year) and the

@@ -410,8 +410,8 @@ namespace CollecterIII.Tests
             using (Sources sources = Open())
             using (new Dialogs(f =>
             {
-                drawn = (DataTable)TestApp.Field<Infragistics.Win.UltraWinChart.UltraChart>(f, "ultraChart").DataSource;
-                TestApp.Click(f, "btnClose");
+                drawn = (DataTable)TestApp.Field<Infragistics.Win.UltraWinChart.UltraChart>(f, "ultraChart1").DataSource;
+                TestApp.Click(f, "CloseButton");
             }))
             using (EmSources emissions = Emissions(sources))
             {
