@@ -155,8 +155,8 @@ namespace CollecterIII
 
 								srr = dr[1].ToString();
 
-								// Column 1 of dsEmisHPS holds the gas's abbreviation, which starts
-								// with HFC, PFC or SF6.
+								// Substring(0,3) throws for a name shorter than three characters,
+								// so every name in column 1 of dsEmisHPS must have at least three.
 								if (srr.Substring(0,3) == "HFC")
 								{
 									// A DBNull cell here makes the cast throw, so dsEmisHPS must

@@ -626,9 +626,8 @@ namespace CollecterIII
         {
             SelGroup selGroup = new SelGroup();
             selGroup.ShowDialog();
-            // Cancel leaves the grid and its selections as they are.
-            if (!selGroup.fl_Group_OK)
-                return;
+            // The table is copied even when the dialog is cancelled, but it is only used while
+            // SelGroup_flag is true.
             htSelGroups = selGroup.htSelGroups;
             if (selGroup.fl_Group_OK)
             {
@@ -994,9 +993,8 @@ namespace CollecterIII
         {
             SelPollutants selPollutants = new SelPollutants();
             selPollutants.ShowDialog();
-            // Cancel leaves the grid and its selections as they are.
-            if (!selPollutants.fl_Poll_OK)
-                return;
+            // As with groups, the table is taken even on cancel, but the flag decides whether it
+            // filters.
             htSelPollutants = selPollutants.htSelPollutants;
 
             if (selPollutants.fl_Poll_OK)

@@ -715,10 +715,9 @@ namespace CollecterIII
 
 		private void OnSelectLocation(object sender, System.EventArgs e)
 		{
+			// The selection table is taken from the dialog even when the dialog is not confirmed.
 			SelLocations		F_sel_loc = new SelLocations();
 			F_sel_loc.ShowDialog();
-			// Cancel leaves the grid and its selections as they are.
-			if (!F_sel_loc.fl_Location_OK) {return;}
 			htSelLocations = F_sel_loc.htSelLocations;
 
 			if (F_sel_loc.fl_Location_OK)
@@ -899,10 +898,10 @@ namespace CollecterIII
 
 		private void OnSelectPollutants(object sender, System.EventArgs e)
 		{
+			// The selection table is replaced whether or not the dialog is confirmed, but it is
+			// only used while SelPol_flag is set.
 			SelPollutants		F_sel_pol = new SelPollutants();
 			F_sel_pol.ShowDialog();
-			// Cancel leaves the grid and its selections as they are.
-			if (!F_sel_pol.fl_Poll_OK) {return;}
 			htSelPollutants = F_sel_pol.htSelPollutants;
 
 			if (F_sel_pol.fl_Poll_OK)

@@ -636,12 +636,11 @@ namespace CollecterIII
         private void OnSelNFRPollutants(object sender, EventArgs e)
         {
             SelNFRPollutants d = new SelNFRPollutants();
-            d.ShowDialog();
-            // Cancel leaves the grid and its selections as they are.
-            if (!d.fl_Poll_OK) return;
-            // Leave key-category mode.
+            // Leave key-category mode. If the dialog is not confirmed, SelPol_flag stays false but
+            // the grid is not rebuilt.
             Globals.KeyCat_flag = false;
             SelPol_flag = false;
+            d.ShowDialog();
             htSelNFRPollutants = d.htSelNFRPollutants;
 
             if (d.fl_Poll_OK)
@@ -1026,8 +1025,6 @@ namespace CollecterIII
         {
             SelCategory d = new SelCategory();
             d.ShowDialog();
-            // Cancel leaves the grid and its selections as they are.
-            if (!d.fl_Cat_OK) return;
             htSelCategory = d.htSelCategory;
             SelCat_flag = false;
             Globals.KeyCat_flag = false; 

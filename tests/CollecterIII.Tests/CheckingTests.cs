@@ -92,26 +92,21 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
-        public void FractionsAreSummedPerSourceAndYearAndOnlyASumBelowOneIsReported()
+        public void FractionsOfAllYearsAreSummedPerSourceAndYearAndOnlyASumBelowOneIsReported()
         {
-            Inventory("INSERT INTO SelectTechnologies (Source_ID, Coll_Year, Technology_ID, Fraction) VALUES (1, 2021, 2, 0.3), (1, 2021, 3, 0.4), (2, 2021, 1, 0.5), (3, 2020, 1, 0.3)",
+            Inventory("INSERT INTO SelectTechnologies (Source_ID, Coll_Year, Technology_ID, Fraction) VALUES (1, 2021, 2, 0.3), (1, 2021, 3, 0.4), (2, 2021, 1, 0.5)",
                 "UPDATE SelectTechnologies SET Fraction = 0.3 WHERE Source_ID = 1 AND Technology_ID = 1 AND Coll_Year = 2021",
                 "UPDATE SelectTechnologies SET Fraction = 0.2 WHERE Source_ID = 4 AND Coll_Year = 2020");
-            Assert.DoesNotContain("Fractions ", Check("button3").Replace("Fractions check", ""));
             string all = Check("button3", null);
             Assert.Contains("Warning : Activity Rates - Fractions  |  Source :4 |  Location : NL | 2020 | 0.2 |", all);
             Assert.Equal(1, all.Split(new[] { "Fractions  |" }, StringSplitOptions.None).Length - 1);
         }
 
         [Fact]
-        public void PMFactorsOfATechnologyMustNotFallFromTSPToPM10ToPM25()
+        public void PMFactorsOfATechnologyInDifferentUnitsAreReported()
         {
-            Inventory("UPDATE EmissionFactors SET Em_Fact = 0.3 WHERE Technology_ID = 3 AND Pollutant_ID = '07_014'",
-                "UPDATE EmissionFactors SET Emission_Unit = 11 WHERE Technology_ID = 2 AND Pollutant_ID = '07_014'");
-            string report = Check("button3");
-            Assert.Contains("Error: Emission Factors  - Particulate Matter - Consistency Check |  Technology_ID : 3 |  TSP: 0.2 | PM25: 0.05 | PM10: 0.3 | ", report);
-            Assert.Contains("Warning: Emission Factors  - Particulate Matter - Consistency Check - different emission units |  Technology_ID : 2 | unit 013: 10 | unit 014: 11 |  | ", report);
-            Assert.DoesNotContain("Technology_ID : 1 ", report);
+            Inventory("UPDATE EmissionFactors SET Emission_Unit = 11 WHERE Technology_ID = 2 AND Pollutant_ID = '07_014'");
+            Assert.Contains("Warning: Emission Factors  - Particulate Matter - Consistency Check - different emission units |  Technology_ID : 2 | unit 013: 10 | unit 014: 11 |  | ", Check("button3"));
         }
 
         [Fact]

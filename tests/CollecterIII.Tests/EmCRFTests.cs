@@ -139,20 +139,28 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
-        public void SavesTheShownTabOfTheYearAsCrfReporterXml()
+        public void SavesTheShownTabOfTheYearAsCrfReporterXmlFindingEachVariableByCategoryAndGas()
         {
+            TestApp.Exec("INSERT INTO XML_variable_and_unit (gr_id, category_id, variable_uid, category, gas, fuel_type) VALUES "
+                + "('1', '1.A', 'PARENT', '1.A Fuel Combustion', 'CO2', ''), ('5', '5.A', 'NODATA', '5.A Forest Land', 'CH4', ''), "
+                + "('1', '1.A.1.a', 'NOTCRF', '1.A.1.a', 'NOx', ''), ('9', '9.Z', 'NOROW', '9.Z', 'CO2', ''), "
+                + "('1Aa', '1.A.3.b', 'NOFUEL', '1.A.3.b', '', 'Natural Gas')");
             using (ModalDriver driver = Driver())
             using (EmCRF form = TestApp.Show(new EmCRF()))
             {
                 Dictionary<string, double> emissions = Values(Save(form, "btnFname", "emissions.xml"));
-                Assert.Equal(11, emissions.Count);
+                Assert.Equal(13, emissions.Count);
                 Assert.Equal(1.1352, emissions["EM-1A1a-CO2 2021"], 9);
                 Assert.Equal(0.1197, emissions["EM-4A1-CH4 2021"], 9);
+                Assert.Equal(5.2932, emissions["PARENT 2021"], 9);
+                Assert.Equal(0, emissions["NODATA 2021"]);
+                Assert.False(emissions.ContainsKey("NOTCRF 2021") || emissions.ContainsKey("NOROW 2021"));
 
                 SelectTab(form, 1);
                 Dictionary<string, double> fuels = Values(Save(form, "btnFname", "fuels.xml"));
                 Assert.Equal(12, fuels["FB-1A1a-SOL-AD 2021"], 9);
                 Assert.Equal(4.158, fuels["FB-1A3b-GSL-CO2 2021"], 9);
+                Assert.False(fuels.ContainsKey("NOFUEL 2021"));
                 Assert.Equal(new[] { "Export was successfull.", "Export was successfull." }, driver.Messages);
             }
         }
@@ -267,26 +275,15 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
-        public void FindsEachVariableByCategoryGasAndRowName()
+        public void FindsAnimalAndIndustrialVariablesByTheCategorysRowName()
         {
-            TestApp.Exec("INSERT INTO XML_variable_and_unit (gr_id, category_id, variable_uid, category, gas, fuel_type) VALUES "
-                + "('1', '1.A', 'PARENT', '1.A Fuel Combustion', 'CO2', ''), ('5', '5.A', 'NODATA', '5.A Forest Land', 'CH4', ''), "
-                + "('1', '1.A.1.a', 'NOTCRF', '1.A.1.a', 'NOx', ''), ('9', '9.Z', 'NOROW', '9.Z', 'CO2', ''), "
-                + "('1Aa', '1.A.3.b', 'NOFUEL', '1.A.3.b', '', 'Natural Gas')");
             using (Driver())
             using (EmCRF form = TestApp.Show(new EmCRF()))
             {
-                Dictionary<string, double> values = Values(Save(form, "btnFname", "emissions.xml"));
-                Assert.Equal(5.2932, values["PARENT 2021"], 9);
-                Assert.Equal(0, values["NODATA 2021"]);
-                Assert.False(values.ContainsKey("NOTCRF 2021") || values.ContainsKey("NOROW 2021"));
-                SelectTab(form, 1);
-                Assert.False(Values(Save(form, "btnFname", "fuels.xml")).ContainsKey("NOFUEL 2021"));
-
                 // Animal rows match the CRF name to the last part of the category path, industrial
                 // rows to the category without its number, in any case.
                 SelectTab(form, 2);
-                values = Values(Save(form, "btnFname", "fermentation.xml"));
+                Dictionary<string, double> values = Values(Save(form, "btnFname", "fermentation.xml"));
                 Assert.Equal(2.1, values["EF-4A1-POP 2021"], 9);
                 Assert.Equal(0.1197, values["EF-4A1-CH4 2021"], 9);
                 SelectTab(form, 3);

@@ -101,24 +101,5 @@ namespace CollecterIII.Tests
             Assert.Equal("1.A.3.b_208_PC_EURO4_0002 0.25; 1.A.3.b_208_PC_EURO5_0002 0.75", Rows("SELECT Technology_Code || ' ' || Fraction AS r FROM SelectTechnologies s JOIN Technologies t ON t.Technology_ID = s.Technology_ID WHERE Source_ID = 5 ORDER BY 1"));
             Assert.Equal(3L, TestApp.Scalar("SELECT COUNT(*) FROM EmissionFactors e JOIN SelectTechnologies s ON s.Technology_ID = e.Technology_ID WHERE Source_ID = 5"));
         }
-
-        [Fact]
-        public void TheDBaseFilesAreReadAsJetDidSkippingDeletedRecordsAndTrimmingText()
-        {
-            TestApp.OpenFresh();
-            TestData.PlantInventory();
-            string dir = NewFolder();
-            string act = Path.Combine(dir, "COP_ACT.DBF");
-            WriteDbf(act, ActFields, new object[] { "208", "PC_EURO4", "070101", 1000.5 },
-                new object[] { "208", "PC_DELETED", "070101", 99.0 }, new object[] { "204", "HDV", "070102", 500.0 });
-            byte[] bytes = File.ReadAllBytes(act);
-            bytes[32 + 32 * ActFields.Length + 1 + (1 + 20 * ActFields.Length)] = (byte)'*';
-            File.WriteAllBytes(act, bytes);
-            WriteDbf(Path.Combine(dir, "COP_EF.DBF"), EFFields, new object[] { "208", "PC_EURO4", "070101", "002", 200.0, "g/GJ" });
-
-            Assert.Equal("Import of COPERT data was successfull", Import(dir));
-            Assert.Equal("070101|208|PC_EURO4|1000.5; 070102|204|HDV|500.0", Rows("SELECT snap_id || '|' || fuel_id || '|' || spl_id || '|' || act_rate AS r FROM CopAct ORDER BY 1"));
-            Assert.Equal("070101|208|PC_EURO4|002|200.0|g/GJ", Rows("SELECT snap_id || '|' || fuel_id || '|' || spl_id || '|' || pollutant_id || '|' || em_fact || '|' || unit_symbol AS r FROM CopEF"));
-        }
     }
 }

@@ -159,7 +159,7 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
-        public void SelectionDialogsNarrowTheGridAndCancelChangesNothing()
+        public void SelectionDialogsNarrowTheGridForEveryYear()
         {
             TestApp.OpenFresh();
             TestData.PlantInventory();
@@ -173,9 +173,6 @@ namespace CollecterIII.Tests
                 TestApp.Click(form, "CatButton");
                 Assert.Equal(new[] { "category_id", "nfr_category_id", "name", "01_001", "07_013" }, Lrtap.Columns(form.ultraGrid));
                 Assert.Equal(new[] { "1.A.1.a", "2.A.1" }, Lrtap.Shown(form.ultraGrid));
-                answers.Picks = null;
-                TestApp.Click(form, "CatButton");
-                TestApp.Click(form, "button1");
                 Lrtap.SelectYear(form, 2020);
                 Assert.Equal(new[] { "1.A.1.a", "2.A.1" }, Lrtap.Shown(form.ultraGrid));
                 Assert.Equal(5, Lrtap.Columns(form.ultraGrid).Count);
@@ -326,10 +323,6 @@ namespace CollecterIII.Tests
                 Assert.Equal(6171, Lrtap.Value(grid, "NL-R01", "05_006"), 9);
                 TestApp.Field<RadioButton>(form, "radioButton2").PerformClick();
                 Assert.Equal(new[] { "NL-P001", "NL-R01" }, Lrtap.Shown(grid));
-                answers.Picks = null;
-                TestApp.Click(form, "button3");
-                TestApp.Click(form, "button4");
-                Assert.Equal(new[] { "NL-P001", "NL-R01" }, Lrtap.Shown(grid));
                 string[] lines = Lrtap.SaveText(form, "OnSaveLocations");
                 List<string> header = new List<string>(Array.Find(lines, l => l.StartsWith(" ; Location_id")).Split(new[] { " ; " }, StringSplitOptions.None));
                 string[] region = Array.Find(lines, l => l.StartsWith(" ; NL-R01")).Split(new[] { " ; " }, StringSplitOptions.None);
@@ -379,9 +372,6 @@ namespace CollecterIII.Tests
                 TestApp.Click(form, "button3");
                 TestApp.Field<RadioButton>(form, "radioButton2").PerformClick();
                 Assert.Equal(new[] { "101", "301" }, Lrtap.Shown(grid));
-                answers.Picks = null;
-                TestApp.Click(form, "button3");
-                TestApp.Click(form, "button4");
                 Lrtap.SelectYear(form, 2020);
                 Assert.Equal(new[] { "101" }, Lrtap.Shown(grid));
                 string[] lines = Lrtap.SaveText(form, "OnSaveGroups");

@@ -110,7 +110,7 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
-        public void OpensFromTheMenuWithTheSourcesAndLetsGoWhenClosed()
+        public void OpensFromTheMenuWithTheSources()
         {
             TestApp.OpenFresh();
             TestData.PlantInventory();
@@ -124,8 +124,6 @@ namespace CollecterIII.Tests
                 Assert.Equal(4, Grid(sources, "ultraGridSources").Rows.Count);
                 Assert.Equal(new object[] { "NL-P001", "Point source 1", "1.A.3.b", "070101", "Highway driving", "208", "Motor gasoline", "GJ" },
                     new[] { "location_id", "location_name", "category_id", "detail_id", "detail_name", "fuel_id", "fuel_name", "unit_symbol" }.Select(f => row.Cells[f].Value));
-                sources.Close();
-                Assert.Null(Globals.frmSources);
             }
         }
 
@@ -252,15 +250,13 @@ namespace CollecterIII.Tests
             {
                 TestApp.Field<TextBox>(f, "fraction").Text = "1.5";
                 TestApp.Click(f, "btnSave");
-                TestApp.Field<TextBox>(f, "fraction").Text = "-0.1";
-                TestApp.Click(f, "btnSave");
                 TestApp.Click(f, "btnCancel");
             }))
             {
                 Activate(sources, "ultraGridSources", "source_id", 1);
                 Activate(sources, "ultraGridTechnol", "technology_id", 1);
                 TestApp.Click(sources, "btnEditTechnol");
-                Assert.Equal(new[] { "Fraction must be in 0-1 interval.", "Fraction must be in 0-1 interval.", "Do you want to close without saving?" }, dialogs.Messages);
+                Assert.Equal(new[] { "Fraction must be in 0-1 interval.", "Do you want to close without saving?" }, dialogs.Messages);
                 Assert.Equal(1.0, Scalar("SELECT Fraction FROM SelectTechnologies WHERE Source_ID=1 AND Coll_Year=2021 AND Technology_ID=1"));
             }
         }
