@@ -575,7 +575,7 @@ namespace CollecterIII
 
 				foreach (DataRow row in dsEmis.Tables[0].Rows)
 				{
-					for (i=2;i<ubounds;i++)
+					for (i=2;i<dsEmis.Tables[0].Columns.Count;i++)
 					{
 						row[i] = System.DBNull.Value;
 					}

@@ -339,6 +339,7 @@ namespace CollecterIII
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.Filter = "Excel Files (*.xls)|*.xls";
 
+            fiName = "";
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 fiName = dlg.FileName;

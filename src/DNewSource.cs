@@ -155,8 +155,8 @@ namespace CollecterIII
                     crf_name.Text = "";
                     if (reader.Read())
                     {
-                        string cr_name = reader[0].ToString();
-                        string nfr_nam  = reader[1].ToString();
+                        string cr_name = reader[1].ToString();
+                        string nfr_nam  = reader[0].ToString();
                         nfr_name.Text = nfr_nam;
                         crf_name.Text = cr_name;
                         this.combustion_flag.Checked = (bool)reader["combustion_flag"];
@@ -400,8 +400,8 @@ namespace CollecterIII
                 olecmd.Parameters.AddWithValue("@category_id", category_id.Text);
                 reader = olecmd.ExecuteReader();
                 reader.Read();
-                string cr_name = reader[0].ToString();
-                string nfr_nam = reader[1].ToString();
+                string cr_name = reader[1].ToString();
+                string nfr_nam = reader[0].ToString();
                 nfr_name.Text = nfr_nam;
                 crf_name.Text = cr_name;
                 // Save decides the fuel rules from this checkbox, so it must follow the active

@@ -177,6 +177,7 @@ namespace CollecterIII
 			{
 				this.Cursor = Cursors.Default;
 				string s = ex.Message;
+				Globals.OpenDatabase();
 				MessageBox.Show(s, "Collecter", MessageBoxButtons.OK);
 				return;
 			}

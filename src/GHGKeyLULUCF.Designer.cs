@@ -25,6 +25,7 @@ namespace CollecterIII
 		
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.Button CloseButton;
+		private System.Windows.Forms.Button SaveButton;
 		private Infragistics.Win.UltraWinGrid.UltraGrid ultraGridGHGLULUCF;
 		private Infragistics.Win.UltraWinGrid.UltraCombo ultraComboYear;
 		private Infragistics.Win.UltraWinGrid.UltraCombo ultraComboPollutants;
@@ -71,6 +72,7 @@ namespace CollecterIII
 			Infragistics.Win.Appearance Appearance37 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance Appearance38 = new Infragistics.Win.Appearance();
             this.CloseButton = new System.Windows.Forms.Button();
+			this.SaveButton = new System.Windows.Forms.Button();
 			this.ultraGridGHGLULUCF = new Infragistics.Win.UltraWinGrid.UltraGrid();
 			this.ultraComboYear = new Infragistics.Win.UltraWinGrid.UltraCombo();
 			this.ultraComboPollutants = new Infragistics.Win.UltraWinGrid.UltraCombo();
@@ -86,6 +88,13 @@ namespace CollecterIII
 			this.CloseButton.Text = "Close";
 			this.CloseButton.UseVisualStyleBackColor = true;
 			this.CloseButton.Click += new System.EventHandler(this.OnClose);
+			this.SaveButton.Location = new System.Drawing.Point(744, 591);
+			this.SaveButton.Name = "SaveButton";
+			this.SaveButton.Size = new System.Drawing.Size(137, 23);
+			this.SaveButton.TabIndex = 18;
+			this.SaveButton.Text = "Save to File";
+			this.SaveButton.UseVisualStyleBackColor = true;
+			this.SaveButton.Click += new System.EventHandler(this.OnFileName);
 			Appearance1.BackColor = System.Drawing.SystemColors.Window;
 			Appearance1.BorderColor = System.Drawing.SystemColors.InactiveCaption;
 			this.ultraGridGHGLULUCF.DisplayLayout.Appearance = Appearance1;
@@ -284,6 +293,7 @@ namespace CollecterIII
 			this.Controls.Add(this.ultraComboYear);
 			this.Controls.Add(this.ultraGridGHGLULUCF);
             this.Controls.Add(this.CloseButton);
+			this.Controls.Add(this.SaveButton);
 			this.Name = "GHGKeyLULUCF";
 			this.Text = "GHGKeyLULUCF";
 			this.Load += new System.EventHandler(this.OnLoad);

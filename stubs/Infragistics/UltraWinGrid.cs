@@ -858,8 +858,11 @@ namespace Infragistics.Win.UltraWinGrid
                 for (int i = 0; i < view.Columns.Count && firstColumn < 0; i++)
                     if (view.Columns[i].Visible)
                         firstColumn = i;
+                // With no active row there is no current cell, so a click on any cell activates its row.
                 if (active >= 0 && firstColumn >= 0)
                     view.CurrentCell = view.Rows[active].Cells[firstColumn];
+                else
+                    view.CurrentCell = null;
                 view.ClearSelection();
                 for (int i = 0; i < shown.Count; i++)
                     if (shown[i].selected)

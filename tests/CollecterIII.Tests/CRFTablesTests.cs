@@ -94,6 +94,24 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
+        public void CompletenessGivesAYearTheSameListsWhenReachedFromAnotherYear()
+        {
+            TestApp.OpenFresh();
+            TestData.PlantInventory();
+            // No road transport, and so no N2O of 1.A.3.b, in 2020.
+            TestApp.Exec("DELETE FROM ActivityRates WHERE Source_ID = 2 AND Coll_Year = 2020");
+            using (new ModalDriver())
+            using (CRFCompleteness form = TestApp.Show(new CRFCompleteness()))
+            {
+                UltraGrid ne = TestApp.Field<UltraGrid>(form, "ultraGridCompletenessNE");
+                Assert.False(Lists(ne, "N2O", "1.A.3.b Road transportation"));
+                TestApp.Field<UltraCombo>(form, "yearCombo").Value = 2020;
+                Assert.True(Lists(ne, "CO2", "1.A.3.b Road transportation"));
+                Assert.True(Lists(ne, "N2O", "1.A.3.b Road transportation"));
+            }
+        }
+
+        [Fact]
         public void LULUCFKeyCategoriesIncludeTheSinkAndFollowTheChosenGas()
         {
             TestApp.OpenFresh();
@@ -111,6 +129,27 @@ namespace CollecterIII.Tests
                 Assert.Equal(0.00012 * 298, (double)Row(grid, "category_id", "1.A.3.b").Cells["GWP_estimate"].Value, 9);
                 TestApp.Field<UltraCombo>(form, "ultraComboYear").Value = 2020;
                 Assert.Equal(0.0001, (double)Row(grid, "category_id", "1.A.3.b").Cells["estimate"].Value, 12);
+            }
+        }
+
+        [Fact]
+        public void LULUCFKeyCategoriesAreSavedToATextFileAsShown()
+        {
+            TestApp.OpenFresh();
+            TestData.PlantInventory();
+            string file = Path.Combine(Path.GetDirectoryName(TestApp.Database), "lulucf.txt");
+            using (ModalDriver driver = new ModalDriver(null, f => EmCRFTests.ChooseFile(f, file)))
+            using (GHGKeyLULUCF form = TestApp.Show(new GHGKeyLULUCF()))
+            {
+                TestApp.Field<UltraCombo>(form, "ultraComboPollutants").Value = "CO2";
+                TestApp.Click(form, "SaveButton");
+                TestApp.Pump(300);
+                string[] lines = File.ReadAllLines(file);
+                Assert.Contains("# Year of emission : 2021", lines);
+                // 60000 GJ x 69.3 kg/GJ = 4.158 Gg, then the sink of 5.A, as the grid shows them.
+                Assert.Contains(lines, l => l.StartsWith(";2021;;1.A.3.b; Road transportation ; CO2 ; 4.158 ; 4.158 ;"));
+                Assert.Contains(lines, l => l.StartsWith(";2021;;5.A; Forest land ; CO2 ; -0.1 ;"));
+                Assert.Equal(new[] { "Export of non-zero values was successfull." }, driver.Messages);
             }
         }
     }

@@ -193,6 +193,23 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
+        public void CancelInTheSaveDialogAfterAnExportWritesNothing()
+        {
+            using (ModalDriver driver = new ModalDriver(null, f => EmCRFTests.ChooseFile(f, null)))
+            using (CRFTimeSeries form = Open())
+            {
+                string file = Path.Combine(Path.GetDirectoryName(TestApp.Database), "trend.xls");
+                TestApp.SetField(form, "fiName", file);
+                TestApp.Call(form, "OnExcelExport");
+                File.Delete(file);
+                TestApp.Click(form, "button1");
+                TestApp.Pump(300);
+                Assert.False(File.Exists(file));
+                Assert.Equal(new[] { "Export was successfull." }, driver.Messages);
+            }
+        }
+
+        [Fact]
         public void CopyPutsTheSelectedRowsOnTheClipboard()
         {
             using (new ModalDriver())

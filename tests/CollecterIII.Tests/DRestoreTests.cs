@@ -64,7 +64,7 @@ namespace CollecterIII.Tests
                 TestApp.Field<TextBox>(form, "fName").Text = file;
                 TestApp.Field<CheckBox>(form, "chkCmp").Checked = file.EndsWith(".zip");
                 TestApp.Click(form, "button1");
-                for (DateTime end = DateTime.Now.AddSeconds(10); form.Visible && !driver.Messages.Contains(Failed) && DateTime.Now < end; )
+                for (DateTime end = DateTime.Now.AddSeconds(10); TestApp.Field<Timer>(form, "timer1").Enabled && DateTime.Now < end; )
                     TestApp.Pump(50);
                 TestApp.Pump();
                 return driver.Messages.ToArray();
@@ -88,6 +88,16 @@ namespace CollecterIII.Tests
             TestApp.Exec("DELETE FROM Years");
             Assert.Equal(new[] { "Operation was successful." }, Restore(zip));
             Assert.Equal(2L, TestApp.Scalar("SELECT COUNT(*) FROM Years"));
+        }
+
+        [Fact]
+        public void ARestoreWithNoFileNamedShowsWhyAndTheProgramGoesOnWithItsDatabase()
+        {
+            TestData.PlantInventory();
+            Assert.Single(Restore(""));
+            using (new ModalDriver())
+            using (CreateYear form = TestApp.Show(new CreateYear()))
+                Assert.Equal(2, TestApp.Field<UltraCombo>(form, "comboYear").Rows.Count);
         }
 
         [Fact]

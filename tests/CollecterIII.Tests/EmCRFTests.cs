@@ -49,21 +49,26 @@ namespace CollecterIII.Tests
             return new ModalDriver(null, f => ChooseFile(f, file));
         }
 
-        /// <summary>Answers Mono's file dialog: types the path into its file name box and accepts.</summary>
-        static bool ChooseFile(Form dialog, string path)
+        /// <summary>
+        /// Answers Mono's file dialog: types the path into its file name box and accepts, or
+        /// cancels when path is null.
+        /// </summary>
+        internal static bool ChooseFile(Form dialog, string path)
         {
             ComboBox name = null;
             Button accept = null;
             foreach (Control c in All(dialog))
             {
+                string text = c.Text.Replace("&", "");
                 if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
                     name = (ComboBox)c;
-                if (c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))
+                if (c is Button && (path == null ? text == "Cancel" : text == "Open" || text == "Save"))
                     accept = (Button)c;
             }
             if (name == null || accept == null)
                 return false;
-            name.Text = path;
+            if (path != null)
+                name.Text = path;
             accept.PerformClick();
             return true;
         }

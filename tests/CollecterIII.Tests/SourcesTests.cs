@@ -174,6 +174,28 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
+        public void SourceDialogShowsTheCategorysNFRAndCRFNamesInTheirOwnBoxes()
+        {
+            string[] names = new string[2];
+            using (Sources sources = Open())
+            using (new Dialogs(f =>
+            {
+                DNewSource dlg = (DNewSource)f;
+                Func<string> shown = () => TestApp.Field<TextBox>(dlg, "nfr_name").Text + " | " + TestApp.Field<TextBox>(dlg, "crf_name").Text;
+                names[0] = shown();
+                Pick(dlg, "ultraTree2", "2.A.1");
+                Pick(dlg, "ultraTree2", "1.A.3.b");
+                names[1] = shown();
+                TestApp.Click(dlg, "btnCancel");
+            }))
+            {
+                Activate(sources, "ultraGridSources", "source_id", 2);
+                TestApp.Click(sources, "btnEditSource");
+                Assert.Equal(new[] { "Road transport | Road transportation", "Road transport | Road transportation" }, names);
+            }
+        }
+
+        [Fact]
         public void LocationsTreeAddsRenamesAndDeletesThroughSourcesAndShowsItInTheTree()
         {
             UltraTreeNode added = null;
