@@ -442,6 +442,13 @@ namespace CollecterIII
                 dbrow["category_id"] = "Total_excl_LULUCF";
                 dsEmisN2Oa.Tables[0].Rows.Add(dbrow);
 
+                dbrow = dsEmis.Tables[0].NewRow();
+                dbrow["category_id"] = "Total_incl_LULUCF";
+                dsEmis.Tables[0].Rows.Add(dbrow);
+                dbrow = dsEmis.Tables[0].NewRow();
+                dbrow["category_id"] = "Total_excl_LULUCF";
+                dsEmis.Tables[0].Rows.Add(dbrow);
+
                 // Look for x-ed out years in the country_profile table
                 query = string.Format("SELECT COUNT(*) FROM Country_profile");
                 selectCommand = new System.Data.OleDb.OleDbCommand(query, conn);
@@ -609,7 +616,7 @@ namespace CollecterIII
                 }
 
                 // Running totals over all records of this pass. Incl covers every sector; nlulucf
-                // leaves out sector 2.
+                // leaves out sector 5.
                 double land_tot_incl = 0;
                 double land_tot_nlulucf = 0;
 
@@ -686,10 +693,10 @@ namespace CollecterIII
                                     if (emission_cat_id.Length <= 1)
                                     {
                                         land_tot_incl += em;
-                                        // Records whose category starts with 2 go into the total
+                                        // Records whose category starts with 5 go into the total
                                         // including LULUCF only. Example: 5 from 1.A.1 and 3 from
-                                        // 2.B give land_tot_incl 8 and land_tot_nlulucf 5.
-                                        if (cat_id.Substring(0, 1) != "2")
+                                        // 5.A give land_tot_incl 8 and land_tot_nlulucf 5.
+                                        if (cat_id.Substring(0, 1) != "5")
                                             land_tot_nlulucf += em;
                                     }
 
@@ -899,7 +906,7 @@ namespace CollecterIII
                                     if (emission_cat_id.Length <= 1)
                                     {
                                         land_tot_incl += em;
-                                        if (cat_id.Substring(0, 1) != "2")
+                                        if (cat_id.Substring(0, 1) != "5")
                                         {
                                             land_tot_nlulucf += em;
 
@@ -1100,7 +1107,7 @@ namespace CollecterIII
                                     if (emission_cat_id.Length <= 1)
                                     {
                                         land_tot_incl += em;
-                                        if (cat_id.Substring(0, 1) != "2")
+                                        if (cat_id.Substring(0, 1) != "5")
                                         {
                                             land_tot_nlulucf += em;
                                             if (cat_id == "Total_incl_LULUCF")

@@ -23,6 +23,8 @@ namespace CollecterIII.Tests
         {
             TestApp.OpenFresh();
             TestData.PlantInventory();
+            // CH4 from cement (1100 t) and forest (100 t) at 1 kg/t.
+            TestApp.Exec("INSERT INTO EmissionFactors (Technology_ID, Pollutant_ID, Em_Fact, Emission_Unit, Notation_Key, Comment) VALUES (3, '05_004', 1, 12, 'none', ''), (4, '05_004', 1, 12, 'none', '')");
             using (new ModalDriver())
             using (CRFRecalculation form = TestApp.Show(new CRFRecalculation()))
             {
@@ -33,6 +35,8 @@ namespace CollecterIII.Tests
                 Assert.Equal(-0.1, (double)Row(co2, "category_id", "5").Cells["2021"].Value, 9);
                 // 60000 GJ x 20 g/GJ = 0.0012 Gg; 12 TJ x 1 g/GJ = 0.000012 Gg.
                 Assert.Equal(0.001212, (double)Row(ch4, "category_id", "1.A").Cells["2021"].Value, 12);
+                Assert.Equal(0.002412, (double)Row(ch4, "category_id", "Total_incl_LULUCF").Cells["2021"].Value, 12);
+                Assert.Equal(0.002312, (double)Row(ch4, "category_id", "Total_excl_LULUCF").Cells["2021"].Value, 12);
 
                 TestApp.Field<UltraCombo>(form, "yearCombo").Value = 2020;
                 Assert.Equal(3, co2.DisplayLayout.Bands[0].Columns.Count);
