@@ -719,7 +719,7 @@ namespace CollecterIII
                     string chmessage = "EmissionFactors: Pollutants check";
                     sw.WriteLine(chmessage);
                 }
-                sqlString = string.Format("SELECT d.Source_ID, d.Location_ID,d.Category_ID,a.Technology_ID, a.Emission_Unit, a.Activity_Unit,a.Pollutant_ID,c.Coll_Year FROM EmissionFactors a,SelectTechnologies c,Sources d WHERE a.Technology_ID = c.Technology_ID AND d.Source_ID = c.Source_ID AND c.Coll_Year " + clause + " AND NOT EXISTS(SELECT Pollutant_ID FROM pollutants b WHERE a.Pollutant_ID = b.Pollutant_ID)", year_param);
+                sqlString = string.Format("SELECT d.Source_ID, d.Location_ID,d.Category_ID,a.Technology_ID, a.Emission_Unit, a.Activity_Unit,a.Pollutant_ID,c.Coll_Year FROM EmissionFactors a,SelectTechnologies c,Sources d WHERE a.Technology_ID = c.Technology_ID AND d.Source_ID = c.Source_ID AND c.Coll_Year " + clause + " AND EXISTS(SELECT Pollutant_ID FROM pollutants b WHERE a.Pollutant_ID = b.Pollutant_ID)", year_param);
                 queryCommand = new OleDbCommand(sqlString, target_DB);
                 reader = queryCommand.ExecuteReader();
                 while (reader.Read() == true)

@@ -71,12 +71,16 @@ namespace CollecterIII.Tests
         {
             Inventory("UPDATE Sources SET Unit_ID = 30 WHERE Source_ID = 2",
                 "UPDATE SelectTechnologies SET Fraction = 0.5 WHERE Source_ID = 3",
-                "UPDATE EmissionFactors SET Em_Fact = 40 WHERE Technology_ID = 1 AND Pollutant_ID = '07_013'");
+                "UPDATE EmissionFactors SET Em_Fact = 40 WHERE Technology_ID = 1 AND Pollutant_ID = '07_013'",
+                // Each factor in its technology's activity unit, as the COPERT import stores it.
+                "UPDATE EmissionFactors SET Activity_Unit = (SELECT Activity_Unit FROM Technologies t WHERE t.Technology_ID = EmissionFactors.Technology_ID)",
+                "UPDATE EmissionFactors SET Emission_Unit = 28 WHERE Technology_ID = 3 AND Pollutant_ID = '05_006'");
             string report = Check("button3");
             Assert.Contains("Error: Units - missing conversion | 1st unit: t | 2nd unit: GJ |  Source :2 |  Location : NL-P001 |  Year : 2021", report);
             Assert.Contains("Warning : Activity Rates - Fractions  |  Source :3 |  Location : NL | 2021 | 0.5 |  Year : 2021", report);
             Assert.Contains("Error: Emission Factors  - Particulate Matter - Consistency Check |  Technology_ID : 1 |  TSP: 50 | PM25: 40 | PM10: 30 | ", report);
-            Assert.Equal(3, report.Split(new[] { "Error", "Warning" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("Error: Emission Factors  - incorrect emission unit used |  Source : 3 |  Location : NL | defined: GJ | used: t |  Year : 2021", report);
+            Assert.Equal(4, report.Split(new[] { "Error", "Warning" }, StringSplitOptions.None).Length - 1);
             // Mono hands notepad the program's "<exe dir>\checkfile.txt" with the backslash dropped.
             Assert.Equal(TestApp.BinDir + "checkfile.txt", Notepad.Started());
         }
