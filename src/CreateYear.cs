@@ -483,10 +483,15 @@ namespace CollecterIII
 				        lcmd.Transaction = t;
 				        lcmd.ExecuteNonQuery ();
 				        t.Commit();
+				        t = null;
 			        }
 			        catch (Exception ex)
 			        {
+				        if (t != null) t.Rollback();
+				        dr.Close();
+				        this.Cursor = Cursors.Default;
 				        string ss=ex.Message;
+				        MessageBox.Show(ss, "Copy of activity rates failed", MessageBoxButtons.OK);
 				        return;
 			        }
 		        }
@@ -523,10 +528,15 @@ namespace CollecterIII
 				            lcmd.Transaction = t;
 				            lcmd.ExecuteNonQuery ();
 				            t.Commit();
+				            t = null;
 			            }
 			            catch (Exception ex)
 			            {
+				            if (t != null) t.Rollback();
+				            dr.Close();
+				            this.Cursor = Cursors.Default;
 				            string ss=ex.Message;
+				            MessageBox.Show(ss, "Copy of technologies failed", MessageBoxButtons.OK);
 				            return;
 			            }
 		            }
@@ -541,6 +551,12 @@ namespace CollecterIII
 	        // selections are never copied twice.
 	        if (!DB_empty && Technologies_flag.Checked && !act_rates_flag.Checked)
 	        {
+                if (drow == null)
+                {
+                    MessageBox.Show("No yearly data available!");
+                    return;
+                }
+
 		        Select_Year = (int)comboYear.Value;
 		        sqlQuery = String.Format("SELECT Technology_ID,Source_ID,fraction FROM SelectTechnologies WHERE Coll_Year = {0}",Select_Year); 
 
@@ -564,10 +580,14 @@ namespace CollecterIII
 				        lcmd.Transaction = t;
 				        lcmd.ExecuteNonQuery ();
 				        t.Commit();
+				        t = null;
 			        }
 			        catch (Exception ex)
 			        {
+				        if (t != null) t.Rollback();
+				        dr.Close();
 				        string ss=ex.Message;
+				        MessageBox.Show(ss, "Copy of technologies failed", MessageBoxButtons.OK);
 				        return;
 			        }
 		        }
@@ -588,7 +608,7 @@ namespace CollecterIII
 	        }
 	        catch (Exception ex)
 	        {
-		        t.Commit();
+		        if (t != null) t.Rollback();
 		        string ss=ex.Message;
                 MessageBox.Show("Year " + coll_year + " is already in databses!", "Insert of new year failed", MessageBoxButtons.OK);
 		        return;

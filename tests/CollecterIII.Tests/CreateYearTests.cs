@@ -48,6 +48,17 @@ namespace CollecterIII.Tests
         public void AnEmptyYearHoldsNoDataAndAYearAlreadyThereOrOutOfRangeIsRefused()
         {
             TestApp.OpenFresh();
+            using (ModalDriver driver = new ModalDriver())
+            using (CreateYear form = TestApp.Show(new CreateYear()))
+            {
+                // No year to copy the selections from.
+                TestApp.Field<TextBox>(form, "NewYear").Text = "2019";
+                TestApp.Field<RadioButton>(form, "radioButton1").PerformClick();
+                TestApp.Field<CheckBox>(form, "act_rates_flag").Checked = false;
+                TestApp.Field<CheckBox>(form, "Technologies_flag").Checked = true;
+                TestApp.Click(form, "button5");
+                Assert.Equal(new[] { "No yearly data available!" }, driver.Messages);
+            }
             TestData.PlantInventory();
             using (ModalDriver driver = new ModalDriver())
             using (CreateYear form = TestApp.Show(new CreateYear()))
