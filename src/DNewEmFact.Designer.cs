@@ -143,6 +143,7 @@ namespace CollecterIII
                         comment.Text = oleRd["comment"].ToString();                        
                         err_code = (int)oleRd["err_code"];
                     }
+                    oleRd.Close();
                     errText.Text = "";  
                     if (err_code > 0)
                     {
@@ -154,6 +155,7 @@ namespace CollecterIII
                         {
                             errText.Text = oleRd["err_text"].ToString();
                         }
+                        oleRd.Close();
                     }
                 }
                 catch (Exception caught)
