@@ -192,6 +192,7 @@ namespace CollecterIII
                 }
                 catch (Exception eq)
                 {
+                    if (reader != null && reader.IsClosed == false) reader.Close();
                     string smess = eq.Message;
                     MessageBox.Show(smess, "Collecter", MessageBoxButtons.OK);
                     return;
@@ -381,6 +382,7 @@ namespace CollecterIII
             }
             catch (Exception eq)
             {
+                if (reader != null && reader.IsClosed == false) reader.Close();
                 string smess = eq.Message;
                 MessageBox.Show(smess, "Collecter", MessageBoxButtons.OK);
             }    
@@ -597,6 +599,7 @@ namespace CollecterIII
             }
             catch (Exception eq)
             {
+                if (reader != null && reader.IsClosed == false) reader.Close();
                 string smess = eq.Message;
                 MessageBox.Show(smess, "Collecter", MessageBoxButtons.OK);
                 return false;
