@@ -565,7 +565,7 @@ namespace CollecterIII
 
 						}
 
-						st = string.Format( "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" " +
+						st = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" " +
 							"NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" " +
 							"Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\">" +
 							"<Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" " +

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
@@ -332,7 +333,16 @@ namespace CollecterIII.Tests
                 TestApp.Pump();
                 EmCRFB report = (EmCRFB)main.MdiChildren[0];
                 Save(report, "btnFname", "background.xml");
-                TestApp.Click(report, "btnExport");
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");	// a decimal comma
+                try
+                {
+                    TestApp.Click(report, "btnExport");
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
                 Dictionary<string, double> values = Values(file);
                 Assert.Equal(20, values.Count);
                 Assert.Equal(12, values["FB-1A1a-SOL-AD 2021"], 9);
