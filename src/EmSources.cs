@@ -600,6 +600,7 @@ namespace CollecterIII {
 				}
 
 			}
+			if(str == "") return;
 			Clipboard.SetText(str,TextDataFormat.Text);
 			return;
 		}

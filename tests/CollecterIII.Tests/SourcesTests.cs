@@ -434,6 +434,10 @@ namespace CollecterIII.Tests
             using (EmSources emissions = Emissions(sources))
             {
                 UltraGrid grid = Grid(emissions, "ultraGrid");
+                // Copy with no row selected leaves the clipboard as it was.
+                Clipboard.SetText("before");
+                TestApp.Call(emissions, "copyToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("before", Clipboard.GetText());
                 Row(grid, "pollutant_id", "05_006").Selected = true;
                 Row(grid, "pollutant_id", "07_013").Selected = true;
                 TestApp.Click(emissions, "btnGEmis");
