@@ -1245,6 +1245,14 @@ namespace CollecterIII
     string s_val;
     double tempval;
     // level - calculation
+    double abs_tot = 0.0;
+    foreach (DataRow erow in dsEmis.Tables[0].Rows)
+    {
+      if (erow[fieldName] != System.DBNull.Value)
+      {
+        abs_tot += Math.Abs(Convert.ToDouble(erow[fieldName]));
+      }
+    }
     foreach (UltraGridRow r in ultraGridLULUCFGHGKeyCategories.DisplayLayout.Rows)
     {
       val = 0.0;
@@ -1253,7 +1261,7 @@ namespace CollecterIII
       {
         s_val = r.Cells[fieldName].Value.ToString();
         double.TryParse(s_val, out val);
-        tempval = val / tot_emis;
+        tempval = Math.Abs(val) / abs_tot;
         s_val = tempval.ToString("0.00000");
         UltraGridCell rc = r.Cells["level"];
         rc.Value = s_val;

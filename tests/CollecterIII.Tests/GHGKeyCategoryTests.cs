@@ -70,7 +70,7 @@ namespace CollecterIII.Tests
             {
                 UltraGrid including = TestApp.Field<UltraGrid>(form, "ultraGridLULUCFGHGKeyCategories");
                 Assert.Equal(-0.1, (double)Row(including, "5.A").Cells["estimate"].Value, 9);
-                Assert.Equal(4.158 / 5.7652, (double)Row(including, "1.A.3.b").Cells["level"].Value, 5);
+                Assert.Equal(4.158 / 5.9652, (double)Row(including, "1.A.3.b").Cells["level"].Value, 5);
             }
         }
 
