@@ -637,7 +637,7 @@ namespace CollecterIII
                     }
                     sql_reader.Close();
 
-                    // Guards the division by pol_GHGemis_glob in the level step below.
+                    // Stops before the level step below when the emissions of the pollutant sum to zero.
                     if (pol_GHGemis_glob == 0)
                     {
                         string no_pol_re = "No emission for pollutant " + pollid;
@@ -655,6 +655,14 @@ namespace CollecterIII
                 }
                 double pomD;
                 int rowInd = 0;
+                double abs_tot = 0.0;
+                foreach (DataRow eRow in dsEmis.Tables[0].Rows)
+                {
+                    if (eRow["estimate"] != System.DBNull.Value)
+                    {
+                        abs_tot += Math.Abs(Convert.ToDouble(eRow["estimate"]));
+                    }
+                }
                 myRow = dsEmis.Tables[0].Rows[rowInd];
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridRow myRowG in this.ultraGridGHGLULUCF.DisplayLayout.Rows)
                 {
@@ -667,7 +675,7 @@ namespace CollecterIII
                         // The level share uses the non-GWP total. One gwp_value multiplies every
                         // row, so the share is the same as it would be with CO2 eq. values.
                         // Example: estimates 6, 3 and 1 give levels 0.6, 0.3 and 0.1.
-                        CO2_value_fin = pomD / pol_GHGemis_glob;
+                        CO2_value_fin = Math.Abs(pomD) / abs_tot;
                         string A_3 = CO2_value_fin.ToString("0.00000");
                         Infragistics.Win.UltraWinGrid.UltraGridCell myCell = myRowG.Cells["level"];
                         myCell.Value = A_3;
