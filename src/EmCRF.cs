@@ -2878,7 +2878,7 @@ namespace CollecterIII
                     itms=itms + "\r\n";
                 }
             }
-            System.Windows.Forms.Clipboard.SetText(itms,TextDataFormat.Text);
+            if (itms != "") System.Windows.Forms.Clipboard.SetText(itms,TextDataFormat.Text);
         }
 
         private void contextMenuStrip2_Click(object sender, System.EventArgs e)
@@ -2900,7 +2900,7 @@ namespace CollecterIII
                     itms = itms + "\r\n";
                 }
             }
-            System.Windows.Forms.Clipboard.SetText(itms, TextDataFormat.Text);
+            if (itms != "") System.Windows.Forms.Clipboard.SetText(itms, TextDataFormat.Text);
         }
 
         private void ultraGrid_InitializeLayout(object sender, InitializeLayoutEventArgs e)
@@ -2932,7 +2932,7 @@ namespace CollecterIII
                     itms = itms + "\r\n";
                 }
             }
-            System.Windows.Forms.Clipboard.SetText(itms, TextDataFormat.Text);
+            if (itms != "") System.Windows.Forms.Clipboard.SetText(itms, TextDataFormat.Text);
         }
 
         private void contextMenuStrip4_Click(object sender, EventArgs e)
@@ -2954,7 +2954,7 @@ namespace CollecterIII
                     itms = itms + "\r\n";
                 }
             }
-            System.Windows.Forms.Clipboard.SetText(itms, TextDataFormat.Text);
+            if (itms != "") System.Windows.Forms.Clipboard.SetText(itms, TextDataFormat.Text);
         }
 
         private void contextMenuStrip2_Opening(object sender, System.ComponentModel.CancelEventArgs e)
