@@ -513,7 +513,7 @@ namespace CollecterIII
                                     // but gets no closing tags.
                                     dValue = (double)workRow[col];
 
-                                    XML = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n", variable_uid, unit_uid, unit_name, crf_sec, category, measure, gas, classification, sYear, dValue, LastModifiedTime);
+                                    XML = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n", variable_uid, unit_uid, unit_name, crf_sec, category, measure, gas, classification, sYear, dValue, LastModifiedTime);
                                     sw.Write(XML);
                                 } // col for-loop
                             }

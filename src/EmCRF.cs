@@ -2319,7 +2319,7 @@ namespace CollecterIII
                              // One Variable element with a single Record for the chosen year. Only
                              // the UID, units, prefix, category, measure, gas, classification,
                              // value and timestamp are filled.
-                             first = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
+                             first = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
                                  variable_uid, unit_uid, uni_abbr, s_groupeight, category, measure, gas, classification, FRchoise, dvalue, lastmodified2);
                              s1.Write(first);
                          }
@@ -2373,7 +2373,7 @@ namespace CollecterIII
                             // Activity rates are written divided by 1000, so 25000 in the grid is
                             // written as 25. Pollutant values are written unchanged.
                             if (pollutant_name == "act_rate") dvalue = dvalue / 1000;
-                            first = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
+                            first = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
                                 variable_uid, unit_uid, uni_abbr, s_groupeight, category, measure, gas, classification, FRchoise, dvalue, lastmodified2);
                             s1.Write(first);
  
@@ -2448,7 +2448,7 @@ namespace CollecterIII
                                 dvalue = 0.0;
                                 if (dataRow[pollutant_name] != System.DBNull.Value) dvalue = (double)dataRow[pollutant_name];
                                 if (pollutant_name == "act_rate") dvalue = dvalue / 1000;
-                                first = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
+                                first = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
                                     variable_uid, unit_uid, uni_abbr, s_groupeight, category, measure, gas, classification, FRchoise, dvalue, lastmodified2);
                                 s1.Write(first);
 
@@ -2521,7 +2521,7 @@ namespace CollecterIII
                                 dvalue = 0.0;
                                 if (dataRow[pollutant_name] != System.DBNull.Value) dvalue = (double)dataRow[pollutant_name];
                                 if (pollutant_name == "act_rate") dvalue = dvalue / 1000;
-                                first = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
+                                first = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
                                     variable_uid, unit_uid, uni_abbr, s_groupeight, category, measure, gas, classification, FRchoise, dvalue, lastmodified2);
                                 s1.Write(first);
 
@@ -2600,7 +2600,7 @@ namespace CollecterIII
                                 dvalue = 0.0;
                                 if (dataRow[pollutant_name] != System.DBNull.Value) dvalue = (double)dataRow[pollutant_name];
                                 if (pollutant_name == "act_rate") dvalue = dvalue / 1000;
-                                first = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
+                                first = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
                                     variable_uid, unit_uid, uni_abbr, s_groupeight, category, measure, gas, classification, FRchoise, dvalue, lastmodified2);
                                 s1.Write(first);
 
@@ -2774,7 +2774,7 @@ namespace CollecterIII
                                     dvalue = 0.0;
                                     if (dataRow[pollutant_name] != System.DBNull.Value) dvalue = (double)dataRow[pollutant_name];
 
-                                str = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
+                                str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
                                     variable_uid, unit_uid, uni_abbr, s_groupeight, category, measure, gas, classification, yearName, dvalue, lastmodified2);
                                 s1.Write(str);
                                 }
@@ -2823,7 +2823,7 @@ namespace CollecterIII
                                 if (dataRow[pollutant_name] != System.DBNull.Value) dvalue = (double)dataRow[pollutant_name];
                                 if (pollutant_name == "act_rate") dvalue = dvalue / 1000;
 
-                                str = string.Format("<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
+                                str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<Variable UID=\"{0}\" UnitUID=\"{1}\" UnitName=\"{2}\" NodePrefix=\"{3}\" Category=\"{4}\" Measure=\"{5}\" Parameter=\"\" Gas=\"{6}\" AWMS=\"\" Classification=\"{7}\" Climate=\"\" CountrySpecific=\"\"><Record YearName=\"{8}\" DValue=\"{9}\" EFUsed=\"\" MethodApplied=\"\" Comment=\"\" StringValue=\"\" NotationKeys=\"\" LastModified=\"{10}\"></Record></Variable>\r\n",
                                     variable_uid, unit_uid, uni_abbr, s_groupeight, category, measure, gas, classification, yearName, dvalue, lastmodified2);
                                 s1.Write(str);
 
