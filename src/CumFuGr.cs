@@ -402,11 +402,14 @@ namespace CollecterIII
 			SaveFileDialog FuelDlg = new SaveFileDialog();
 			FuelDlg.Filter = "TXT Files (*.txt)|*.txt";
 
-			// On cancel, fName keeps the path from an earlier save and the export goes there. With
-			// no earlier path, the user is asked to select one.
+			// On cancel nothing is written.
 			if ( FuelDlg.ShowDialog(this) == DialogResult.OK )
 			{
 				fName = FuelDlg.FileName;
+			}
+			else
+			{
+				return;
 			}
 			OnSaveFGroups();
 			this.Cursor = Cursors.Default;
