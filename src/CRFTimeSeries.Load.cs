@@ -588,8 +588,8 @@ namespace CollecterIII
         {
             OleDbCommand cmd = null;
             OleDbDataReader dr = null;
-            OleDbCommand CCCcmd1 = null;
-            OleDbDataReader CCCdr1 = null;
+            OleDbCommand nameCmd = null;
+            OleDbDataReader nameReader = null;
             string category_id;
             string sql;
             string COLname = null;
@@ -610,14 +610,14 @@ namespace CollecterIII
             {
                 category_id = dr["Cat"].ToString();
                 Name1 = "SELECT DISTINCT CRF_Name FROM SourceCategories WHERE Category_ID = ?";
-                CCCcmd1 = new OleDbCommand(Name1, conn);
-                CCCcmd1.Parameters.AddWithValue("@category_id", category_id);
-                CCCdr1 = CCCcmd1.ExecuteReader();
+                nameCmd = new OleDbCommand(Name1, conn);
+                nameCmd.Parameters.AddWithValue("@category_id", category_id);
+                nameReader = nameCmd.ExecuteReader();
                 // If no CRF_Name matches, Name keeps the previous sector's value, or null for the
                 // first sector.
-                if (CCCdr1.Read())
+                if (nameReader.Read())
                 {
-                    Name = CCCdr1["CRF_Name"].ToString();
+                    Name = nameReader["CRF_Name"].ToString();
                 }
                 dr1 = this.dsEmisTott.Tables[0].NewRow();
                 // Must match the column name given in OnLoad, because the row is addressed by that

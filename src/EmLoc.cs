@@ -877,14 +877,14 @@ namespace CollecterIII
 		{
 			string	output_str	= "";
 			string	cell_val;
-			foreach(UltraGridRow XXX in ultraGridEmLocations.DisplayLayout.Rows)
+			foreach(UltraGridRow row in ultraGridEmLocations.DisplayLayout.Rows)
 			{
-				if(XXX.Selected)
+				if(row.Selected)
 				{
-					for (int jj=0;jj<XXX.Cells.Count;jj++)
+					for (int jj=0;jj<row.Cells.Count;jj++)
 					{
 						if (jj>0) {output_str += "\t";}
-						cell_val = (XXX.Cells[jj].Value).ToString();
+						cell_val = (row.Cells[jj].Value).ToString();
 						output_str += cell_val;
 					}
 					output_str += "\r\n";
@@ -922,12 +922,12 @@ namespace CollecterIII
 			string	aa;
 			double	bb;
 			int		iter,count;
-			foreach(UltraGridRow XXX in ultraGridEmLocations.DisplayLayout.Rows)
+			foreach(UltraGridRow row in ultraGridEmLocations.DisplayLayout.Rows)
 			{
 				count = 0;
-				for (iter=3;iter<XXX.Cells.Count;iter++)
+				for (iter=3;iter<row.Cells.Count;iter++)
 				{
-					aa = (XXX.Cells[iter].Value).ToString();
+					aa = (row.Cells[iter].Value).ToString();
 					if (aa == "") 
 					{
 						aa = "0";
@@ -940,15 +940,15 @@ namespace CollecterIII
 				}
 				if (count == 0)
 				{
-					XXX.Hidden = true;
+					row.Hidden = true;
 				}
 			}
 		}
 
 		private void OnSaveToFile(object sender, System.EventArgs e)
 		{
-			int		abc=0;
-			string	qqq="";
+			int		length=0;
+			string	file_ext="";
 			string	path = System.IO.Directory.GetCurrentDirectory();
 			SaveFileDialog SaveFile = new SaveFileDialog();
 			SaveFile.Filter = "TXT Files (*.txt)|*.txt|Excel Files (*.xls)|*.xls";
@@ -958,14 +958,14 @@ namespace CollecterIII
 				fiName = SaveFile.FileName;
 			}
 			if (fiName == "" || fiName == null) {return;}
-			abc = fiName.Length;
+			length = fiName.Length;
 			// Only file names ending in lowercase "txt" or "xls" select a writer. Any other ending
 			// writes nothing.
-			if (abc > 3)
+			if (length > 3)
 			{
-				qqq = fiName.Substring(abc-3,3);
-				if (qqq == "txt") {OnSaveLocations();}
-				if (qqq == "xls") {OnExcelExport();}
+				file_ext = fiName.Substring(length-3,3);
+				if (file_ext == "txt") {OnSaveLocations();}
+				if (file_ext == "xls") {OnExcelExport();}
 				this.Cursor = System.Windows.Forms.Cursors.Default;
 			}
 		}
@@ -1023,30 +1023,30 @@ namespace CollecterIII
 			}
 			first_str +=  " ;\r\n";
 			myStream.Write(first_str);
-			foreach(UltraGridRow XXX in ultraGridEmLocations.DisplayLayout.Rows)
+			foreach(UltraGridRow row in ultraGridEmLocations.DisplayLayout.Rows)
 			{
-				if (XXX.Hidden == false) 
+				if (row.Hidden == false) 
 				{
 					// Each row starts on a new line, so the header line and the first row are
 					// separated by a blank line.
 					first_str =  "\r\n";
-					outstr		 = (XXX.Cells[0].Value).ToString();
+					outstr		 = (row.Cells[0].Value).ToString();
 					first_str +=  " ; "+outstr+" ; ";
-					loc			 = (XXX.Cells[1].Value).ToString();		
+					loc			 = (row.Cells[1].Value).ToString();		
 					first_str +=  loc+" ; "; 
 					// The point source flag has its own header column too.
-					first_str +=  (XXX.Cells[2].Value).ToString()+" ; ";
+					first_str +=  (row.Cells[2].Value).ToString()+" ; ";
 					myStream.Write(first_str);
 					second_str	 =  "";
 					head_str		= "";
 					// Rows with no non-zero pollutant value write only their id and name, not
 					// their pollutant cells.
-					for (aa=3;aa<XXX.Cells.Count;aa++)
+					for (aa=3;aa<row.Cells.Count;aa++)
 					{
 					sum = 0;
-					for (ww=3;ww<XXX.Cells.Count;ww++)
+					for (ww=3;ww<row.Cells.Count;ww++)
 					{
-						outstr = (XXX.Cells[ww].Value).ToString();
+						outstr = (row.Cells[ww].Value).ToString();
 						if (outstr == "") 
 						{
 							outstr = "0";
@@ -1059,10 +1059,10 @@ namespace CollecterIII
 					}
 					if (sum !=0)
 					{
-						outstr = (XXX.Cells[aa].Value).ToString();
+						outstr = (row.Cells[aa].Value).ToString();
 						if (outstr == "") 
 						{
-							outstr = (XXX.Cells[aa].Value).ToString();
+							outstr = (row.Cells[aa].Value).ToString();
 							if (outstr == "") 
 							{
 								outstr = "NE";
@@ -1106,9 +1106,9 @@ namespace CollecterIII
 		private void OnRB1(object sender, System.EventArgs e)
 		{
 			HideZer_flag = false;
-			foreach(UltraGridRow XXX in ultraGridEmLocations.DisplayLayout.Rows)
+			foreach(UltraGridRow row in ultraGridEmLocations.DisplayLayout.Rows)
 			{
-				XXX.Hidden = false;
+				row.Hidden = false;
 			}
 		}
 

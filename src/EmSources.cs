@@ -502,18 +502,18 @@ namespace CollecterIII {
 					// Grid row positions equal table row positions here because the grid was just
 					// bound and has not been sorted.
 					Infragistics.Win.UltraWinGrid.UltraGridRow dr2 = ultraGrid.DisplayLayout.Rows[ind1];
-					string ZZ = (string)dr2.Cells[jj].Value.ToString();
+					string cell_text = (string)dr2.Cells[jj].Value.ToString();
 					double vv1 = 0.0;
 					// An empty cell counts as zero.
-					if(ZZ != "")vv1 = Convert.ToDouble(ZZ);
+					if(cell_text != "")vv1 = Convert.ToDouble(cell_text);
 					dr2 = ultraGrid.DisplayLayout.Rows[ind2];
-					ZZ = (string)dr2.Cells[jj].Value.ToString();
+					cell_text = (string)dr2.Cells[jj].Value.ToString();
 					double vv2 = 0.0;
-					if(ZZ != "")vv2 = Convert.ToDouble(ZZ);
+					if(cell_text != "")vv2 = Convert.ToDouble(cell_text);
 					dr2 = ultraGrid.DisplayLayout.Rows[ind3];
-					ZZ = (string)dr2.Cells[jj].Value.ToString();
+					cell_text = (string)dr2.Cells[jj].Value.ToString();
 					double vv3 = 0.0;
-					if(ZZ != "")vv3 = Convert.ToDouble(ZZ);
+					if(cell_text != "")vv3 = Convert.ToDouble(cell_text);
 					// Requires 07_013 <= 07_014 <= 07_009 in each year. Each violated pair marks
 					// both cells with image 0 from imageListErr, which is what the hover tooltip
 					// looks for.
