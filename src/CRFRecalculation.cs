@@ -665,7 +665,7 @@ namespace CollecterIII
                             foreach (DataRow row in dsEmis.Tables[0].Rows)
                             {
                                 string emission_cat_id = (string)row[0];
-                                int cat_len = (int)emission_cat_id.Length;
+                                int cat_len = emission_cat_id.Length;
                                 // The record is added to every dsEmis row whose category_id is the
                                 // leading part of its own. A record for 1.A.1 adds to the rows 1,
                                 // 1.A and 1.A.1 where they exist, so each row ends up holding the
@@ -887,7 +887,7 @@ namespace CollecterIII
                             foreach (DataRow row in dsEmis.Tables[0].Rows)
                             {
                                 string emission_cat_id = (string)row[0];
-                                int cat_len = (int)emission_cat_id.Length;
+                                int cat_len = emission_cat_id.Length;
                                 if (cat_id.Length >= cat_len && cat_id.Substring(0, cat_len) == emission_cat_id && pollutant == key_pollutant_id)
                                 {
                                     string key_pollutant_id2 = pollutant;
@@ -1088,7 +1088,7 @@ namespace CollecterIII
                             foreach (DataRow row in dsEmis.Tables[0].Rows)
                             {
                                 string emission_cat_id = (string)row[0];
-                                int cat_len = (int)emission_cat_id.Length;
+                                int cat_len = emission_cat_id.Length;
                                 if (cat_id.Length >= cat_len && cat_id.Substring(0, cat_len) == emission_cat_id && pollutant == key_pollutant_id)
                                 {
                                     string key_pollutant_id2 = pollutant;

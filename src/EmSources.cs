@@ -502,16 +502,16 @@ namespace CollecterIII {
 					// Grid row positions equal table row positions here because the grid was just
 					// bound and has not been sorted.
 					Infragistics.Win.UltraWinGrid.UltraGridRow dr2 = ultraGrid.DisplayLayout.Rows[ind1];
-					string cell_text = (string)dr2.Cells[jj].Value.ToString();
+					string cell_text = dr2.Cells[jj].Value.ToString();
 					double vv1 = 0.0;
 					// An empty cell counts as zero.
 					if(cell_text != "")vv1 = Convert.ToDouble(cell_text);
 					dr2 = ultraGrid.DisplayLayout.Rows[ind2];
-					cell_text = (string)dr2.Cells[jj].Value.ToString();
+					cell_text = dr2.Cells[jj].Value.ToString();
 					double vv2 = 0.0;
 					if(cell_text != "")vv2 = Convert.ToDouble(cell_text);
 					dr2 = ultraGrid.DisplayLayout.Rows[ind3];
-					cell_text = (string)dr2.Cells[jj].Value.ToString();
+					cell_text = dr2.Cells[jj].Value.ToString();
 					double vv3 = 0.0;
 					if(cell_text != "")vv3 = Convert.ToDouble(cell_text);
 					// Requires 07_013 <= 07_014 <= 07_009 in each year. Each violated pair marks
@@ -552,7 +552,7 @@ namespace CollecterIII {
 			foreach(Infragistics.Win.UltraWinGrid.UltraGridRow r1 in ultraGrid.DisplayLayout.Rows){ //--- row in report table
 				nonzero = 0;
 				for(jjj = 3;jjj < r1.Cells.Count;jjj++){ //--- columns
-					ss = (string)r1.Cells[jjj].Value.ToString();
+					ss = r1.Cells[jjj].Value.ToString();
 					// Cells were zero-filled on load, so this conversion does not see an empty
 					// string.
 					ee = Convert.ToDouble(ss);
@@ -591,7 +591,7 @@ namespace CollecterIII {
 				if(r1.Selected==true){
 					for(ii=0;ii<r1.Cells.Count;ii++){
 						if(ii > 0) str = str + "\t";
-						copy = (string)r1.Cells[ii].Value.ToString();
+						copy = r1.Cells[ii].Value.ToString();
 						str = str+copy;					
 					}
 					str = str + "\r\n";
@@ -615,7 +615,7 @@ namespace CollecterIII {
 				// The active row counts even when nothing is selected. The whole data set is
 				// passed, and htSelPol picks the pollutants.
 				if(r1.Selected == true || r1.Activated == true){
-					ss = (string)r1.Cells["pollutant_id"].Value.ToString();
+					ss = r1.Cells["pollutant_id"].Value.ToString();
                     htSelPol.Add(ss,"Y");
 				}
 
@@ -912,7 +912,7 @@ namespace CollecterIII {
 						YVA1 = dr.Cells[2].Value.ToString();
 						str = "";
 						for(kk = 3;kk<dr.Cells.Count;kk++){
-							string v  = (string)dr.Cells[kk].Value.ToString();
+							string v  = dr.Cells[kk].Value.ToString();
 							// An empty value is written as "NE".
 							if(v == "")v="NE";
 							str = str + v + ";";
@@ -971,7 +971,7 @@ namespace CollecterIII {
 						YVA1 = dr.Cells[2].Value.ToString();
 						str = "";
 						for(kk = 3;kk<dr.Cells.Count;kk++){
-							string v  = (string)dr.Cells[kk].Value.ToString();
+							string v  = dr.Cells[kk].Value.ToString();
 							if(v == "")v="NE";
 							str = str + v + ";";
 						}
