@@ -627,7 +627,7 @@ namespace CollecterIII
 								// CalcReportedElsewhere test only for DBNull, not for the value.
 								if(row[column] == System.DBNull.Value)
 								{
-									row[column] = 0.0;
+									row[column] = emfact;
 								}
 								else
 								{

@@ -1272,6 +1272,7 @@ namespace CollecterIII
 								// previous record is kept, starting at 1.
 								npollnum = Convert.ToInt32(Preader["CRF_GWP"]);
 							}
+							Preader.Close();
 							//change to floats
 							act_rate = (double)reader["act_rate"];
 							fraction = (double)reader["fraction"];

@@ -83,8 +83,8 @@ namespace CollecterIII
 				{
 					ZipEntry theEntry;
 					// Only the first entry is read, and it must be named exactly CollectER_III.mdb
-					// at the archive root. Otherwise nothing is written and the current file stays
-					// in place.
+					// at the archive root. Otherwise nothing is written, the current file stays in
+					// place and the restore fails.
 					if ((theEntry = s.GetNextEntry()) != null) 
 					{
 						string directoryName = Path.GetDirectoryName(theEntry.Name);
@@ -92,8 +92,7 @@ namespace CollecterIII
 
 						if (theEntry.Name != "CollectER_III.mdb")
 							{
-							MessageBox.Show("Not Collecter backup file.", "Collecter", MessageBoxButtons.OK);
-							return;
+							throw new Exception("Not Collecter backup file.");
 						}
 
 						// create directory
@@ -159,11 +158,13 @@ namespace CollecterIII
 
 			RootDirectory = Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName );
 
+			bool saved = false;
 			try
 			{
 				// The current database is saved as CollectER_III_bkp.mdb, replacing any earlier
-				// copy. The rollback below depends on it.
+				// copy. Both rollbacks below depend on it.
 				File.Copy(RootDirectory + "\\data\\CollectER_III.mdb", RootDirectory + "\\data\\CollectER_III_bkp.mdb", true);
+				saved = true;
 				if (!chkCmp.Checked)
 				{
 					File.Copy(fName.Text, RootDirectory + "\\data\\CollectER_III.mdb", true);
@@ -177,6 +178,10 @@ namespace CollecterIII
 			{
 				this.Cursor = Cursors.Default;
 				string s = ex.Message;
+				// A copy or unzip that failed partway leaves the file half written, so the saved
+				// copy is put back before the database is reopened.
+				if (saved)
+					File.Copy(RootDirectory + "\\data\\CollectER_III_bkp.mdb", RootDirectory + "\\data\\CollectER_III.mdb", true);
 				Globals.OpenDatabase();
 				MessageBox.Show(s, "Collecter", MessageBoxButtons.OK);
 				return;

@@ -1252,7 +1252,6 @@ namespace CollecterIII
                 string animalType;
                 string columnName;
                 DataRow dataRow = null;
-                int i = 0;
 
                 while (rdr.Read())
                 {
@@ -1261,12 +1260,12 @@ namespace CollecterIII
 
                     act_rate = (double)rdr["rate"];
                     columnName = "act_rate";
-                    // Activity rates are placed by position, not by key: the n-th result row goes
-                    // to the n-th table row. This relies on the query returning exactly one row
-                    // per table row, in the same category order that OnLoadA used.
-                    dataRow = dsEmisA.Tables[0].Rows[i];
+                    // Activity rates are placed by the row key OnLoadA built, so a category with no
+                    // activity in the year leaves its row empty. The rows of a category whose
+                    // sources use two units are added up.
+                    dataRow = dsEmisA.Tables[0].Rows[(int)htCatRowA[category_id + "|" + animalType]];
+                    if (dataRow[columnName] != System.DBNull.Value) act_rate += (double)dataRow[columnName];
                     dataRow[columnName] = act_rate;
-                    i = i + 1;
                 }
                 rdr.Close();
             }
@@ -1415,7 +1414,6 @@ namespace CollecterIII
                 double act_rate;
                 string columnName;
                 DataRow dataRow = null;
-                int i = 0;
 
                 while (rdr.Read())
                 {
@@ -1425,12 +1423,12 @@ namespace CollecterIII
                     act_rate = (double)rdr["rate"];
 
                     columnName = "act_rate";
-                    // Placed by position, as in CalcEmisA. The result must line up one to one with
-                    // the rows OnLoadAA built.
-                    dataRow = dsEmisAA.Tables[0].Rows[i];
+                    // Placed by row key, as in CalcEmisA. A category without a CRF name has no row
+                    // in OnLoadAA and is skipped.
+                    if (htCatRowAA[category_id + "|" + animal_type] == null) continue;
+                    dataRow = dsEmisAA.Tables[0].Rows[(int)htCatRowAA[category_id + "|" + animal_type]];
+                    if (dataRow[columnName] != System.DBNull.Value) act_rate += (double)dataRow[columnName];
                     dataRow[columnName] = act_rate;
-
-                    i = i + 1;
                 }
                 rdr.Close();
             }
@@ -1583,7 +1581,6 @@ namespace CollecterIII
                 double act_rate;
                 string columnName;
                 DataRow dataRow = null;
-                int i = 0;
 
                 while (rdr.Read())
                 {
@@ -1593,12 +1590,12 @@ namespace CollecterIII
                     act_rate = (double)rdr["rate"];
 
                     columnName = "act_rate";
-                    // Placed by position, as in CalcEmisA. The result must line up one to one with
-                    // the rows OnLoadInd built.
-                    dataRow = dsEmisInd.Tables[0].Rows[i];
+                    // Placed by row key, as in CalcEmisA. A category without a CRF name has no row
+                    // in OnLoadInd and is skipped.
+                    if (htCatRowInd[category_id + "|" + category_name] == null) continue;
+                    dataRow = dsEmisInd.Tables[0].Rows[(int)htCatRowInd[category_id + "|" + category_name]];
+                    if (dataRow[columnName] != System.DBNull.Value) act_rate += (double)dataRow[columnName];
                     dataRow[columnName] = act_rate;
-
-                    i = i + 1;
                 }
                 rdr.Close();
             }

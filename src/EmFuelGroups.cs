@@ -643,6 +643,12 @@ namespace CollecterIII
             else
             {
                 SelGroup_flag = false;
+                // The table is rebuilt without the filter, as the calculation now reads all groups.
+                OnReloadData();
+                if (HideZer_flag)
+                {
+                    HideZer();
+                }
             }
         }
 
@@ -1009,6 +1015,11 @@ namespace CollecterIII
             else
             {
                 SelPol_flag = false;
+                OnReloadData();
+                if (HideZer_flag)
+                {
+                    HideZer();
+                }
             }
         }
 

@@ -731,6 +731,10 @@ namespace CollecterIII
 			else
 			{
 				this.SelLocation_flag = false;
+				// The table is rebuilt without the filter, as the calculation now reads all
+				// locations.
+				OnReloadData();
+				if (this.HideZer_flag) {HideZer();}
 			}
 
 		}
@@ -913,6 +917,8 @@ namespace CollecterIII
 			else
 			{
 				this.SelPol_flag = false;
+				OnReloadData();
+				if (this.HideZer_flag) {HideZer();}
 			}
 		}
 

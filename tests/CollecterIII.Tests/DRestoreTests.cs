@@ -71,16 +71,25 @@ namespace CollecterIII.Tests
             }
         }
 
-        [Fact]
-        public void ARestoreFromAnMdbOrAZipBackupBringsBackItsDataAndAsksForTheCountry()
+        /// <summary>Zips the backup under entry, keeping only the first length bytes of the zip when length is given.</summary>
+        string Zip(string name, string entry, int length = 0)
         {
-            string zip = Path.Combine(Path.GetDirectoryName(backup), "backup.zip");
+            string zip = Path.Combine(Path.GetDirectoryName(backup), name);
             using (ZipOutputStream z = new ZipOutputStream(File.Create(zip)))
             {
-                z.PutNextEntry(new ZipEntry("CollectER_III.mdb"));
+                z.PutNextEntry(new ZipEntry(entry));
                 byte[] data = File.ReadAllBytes(backup);
                 z.Write(data, 0, data.Length);
             }
+            if (length > 0)
+                File.WriteAllBytes(zip, File.ReadAllBytes(zip).Take(length).ToArray());
+            return zip;
+        }
+
+        [Fact]
+        public void ARestoreFromAnMdbOrAZipBackupBringsBackItsDataAndAsksForTheCountry()
+        {
+            string zip = Zip("backup.zip", "CollectER_III.mdb");
             Assert.Equal(new[] { "Operation was successful." }, Restore(backup));
             Assert.Equal(new object[] { 2L, 4L, "NL" }, new[] { TestApp.Scalar("SELECT COUNT(*) FROM Years"),
                 TestApp.Scalar("SELECT COUNT(*) FROM Sources"), TestApp.Scalar("SELECT texts FROM Strings WHERE name = 'CC'") });
@@ -114,6 +123,10 @@ namespace CollecterIII.Tests
 
             Assert.Equal(new[] { "Your current database is not a CollectER_III database.", Failed }, Restore(junk));
             Assert.Equal(new[] { "Wrong database version.", Failed }, Restore(old));
+            Assert.Equal(new[] { "Not Collecter backup file." }, Restore(Zip("other.zip", "notes.mdb")));
+            // A zip that breaks off partway has half written the database when the unzip fails.
+            string broken = Zip("broken.zip", "CollectER_III.mdb", 2000);
+            Assert.Single(Restore(broken));
             Assert.Equal(2L, TestApp.Scalar("SELECT COUNT(*) FROM Years"));
             using (CreateYear form = TestApp.Show(new CreateYear()))
                 Assert.Equal(2, TestApp.Field<UltraCombo>(form, "comboYear").Rows.Count);

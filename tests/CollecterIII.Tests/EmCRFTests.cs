@@ -145,6 +145,28 @@ namespace CollecterIII.Tests
         }
 
         [Fact]
+        public void ActivityRatesStayOnTheirCategorysRowWhateverTheOtherCategoriesHold()
+        {
+            // Buffaloes counted in 2020 only, 100 more cattle counted in t, and a manure and an
+            // industrial category without a CRF name.
+            TestApp.Exec("INSERT INTO SourceCategories VALUES ('4.A.00', 'Buffalo', 'Buffalo', '4A0', 2, 0, 1, 1, 1), "
+                + "('4.B.00', 'Other', NULL, '4B0', 2, 0, 1, 1, 1), ('2.A.0', 'Other', NULL, '2A0', 2, 0, 1, 1, 1)");
+            TestApp.Exec("INSERT INTO Sources (Source_ID, Location_ID, Category_ID, Detail_ID, Fuel_ID, Unit_ID, Comment) VALUES (7, 'NL', '4.A.00', '---', '---', 40, ''), "
+                + "(8, 'NL', '4.A.01', '---', '---', 30, ''), (9, 'NL', '4.B.00', '---', '---', 40, ''), (10, 'NL', '2.A.0', '---', '---', 30, '')");
+            TestApp.Exec("INSERT INTO ActivityRates (Source_ID, Coll_Year, Act_Rate, Notation_Key, Comment) VALUES "
+                + "(7, 2020, 500, '', ''), (8, 2021, 100, '', ''), (9, 2021, 700, '', ''), (10, 2021, 300, '', '')");
+            using (ModalDriver driver = Driver())
+            using (EmCRF form = TestApp.Show(new EmCRF()))
+            {
+                Assert.Equal(DBNull.Value, TestApp.Field<DataSet>(form, "dsEmisA").Tables[0].Select("category_id = '4.A.00'")[0]["act_rate"]);
+                Assert.Equal(2200, Cell(form, "dsEmisA", "category_id = '4.A.01'", "act_rate"), 9);
+                Assert.Equal(2100, Cell(form, "dsEmisAA", "category_id = '4.B.01'", "act_rate"), 9);
+                Assert.Equal(1100, Cell(form, "dsEmisInd", "category_id = '2.A.1'", "act_rate"), 9);
+                Assert.Empty(driver.Messages);
+            }
+        }
+
+        [Fact]
         public void SavesTheShownTabOfTheYearAsCrfReporterXmlFindingEachVariableByCategoryAndGas()
         {
             TestApp.Exec("INSERT INTO XML_variable_and_unit (gr_id, category_id, variable_uid, category, gas, fuel_type) VALUES "

@@ -67,6 +67,19 @@ namespace CollecterIII.Tests
             TestApp.Pump(50);
         }
 
+        /// <summary>
+        /// Narrows the report to picks with the dialog of button, opens that dialog again, cancels
+        /// it and chooses 2020.
+        /// </summary>
+        public static void PickThenCancel(Form form, Answers answers, string button, params string[] picks)
+        {
+            answers.Picks = picks;
+            TestApp.Click(form, button);
+            answers.Picks = null;
+            TestApp.Click(form, button);
+            SelectYear(form, 2020);
+        }
+
         public static string TempFile(string extension)
         {
             return Path.Combine(Path.GetDirectoryName(TestApp.Database), "export" + extension);
@@ -333,6 +346,24 @@ namespace CollecterIII.Tests
                 Assert.Equal(new[] { "Export was successfull." }, driver.Messages);
             }
         }
+
+        [Fact]
+        public void CancelInASelectionDialogDropsItsFilterForTheNextYear()
+        {
+            TestApp.OpenFresh();
+            TestData.PlantInventory();
+            Answers answers = new Answers();
+            using (ModalDriver driver = new ModalDriver(null, answers.Handle))
+            using (EmLoc form = TestApp.Show(new EmLoc()))
+            {
+                UltraGrid grid = TestApp.Field<UltraGrid>(form, "ultraGridEmLocations");
+                Lrtap.PickThenCancel(form, answers, "button3", "NL-P001");
+                Assert.Equal(1366, Lrtap.Value(grid, "NL", "05_006"), 9);
+                Lrtap.PickThenCancel(form, answers, "button4", "05_006");
+                Assert.Equal(5, Lrtap.Value(grid, "NL", "01_001"), 9);
+                Assert.Empty(driver.Messages);
+            }
+        }
     }
 
     public class EmFuelGroupsTests
@@ -377,6 +408,25 @@ namespace CollecterIII.Tests
                 string[] lines = Lrtap.SaveText(form, "OnSaveGroups");
                 Assert.Equal(" ; 101 ; HC ; 5 ; 2 ; 0.01 ; 946 ; 0.015 ; 0.5 ; 0.2 ; 0.3 ; NE ; NE ; NE ; ", lines[lines.Length - 1]);
                 Assert.Equal(new[] { "Export was successfull." }, driver.Messages);
+            }
+        }
+
+        [Fact]
+        public void CancelInASelectionDialogDropsItsFilterForTheNextYear()
+        {
+            TestApp.OpenFresh();
+            TestData.PlantInventory();
+            Answers answers = new Answers();
+            using (ModalDriver driver = new ModalDriver(null, answers.Handle))
+            using (EmFuelGroups form = TestApp.Show(new EmFuelGroups()))
+            {
+                UltraGrid grid = TestApp.Field<UltraGrid>(form, "ultraGridEmFuelGroups");
+                Lrtap.PickThenCancel(form, answers, "button3", "208");
+                // Cement 520 and forest -100 Mg CO2 in 2020.
+                Assert.Equal(420, Lrtap.Value(grid, "---", "05_006"), 9);
+                Lrtap.PickThenCancel(form, answers, "button4", "05_006");
+                Assert.Equal(5, Lrtap.Value(grid, "101", "01_001"), 9);
+                Assert.Empty(driver.Messages);
             }
         }
     }
